@@ -1,0 +1,3 @@
+namespace Mileria.ZALDETIX.Exception.Managed
+{
+}

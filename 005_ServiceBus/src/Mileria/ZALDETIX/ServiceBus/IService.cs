@@ -1,0 +1,6 @@
+namespace Mileria.ZALDETIX.ServiceBus
+{
+    internal interface IService
+    {
+    }
+}

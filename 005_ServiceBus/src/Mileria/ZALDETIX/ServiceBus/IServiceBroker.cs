@@ -1,0 +1,7 @@
+namespace Mileria.ZALDETIX.ServiceBus
+{
+    internal interface IServiceBroker
+    {
+        bool LoadNativeImplService(string key, ref IServiceProxy proxy, string baseDir);
+    }
+}
