@@ -281,14 +281,14 @@ namespace Syncfusion.Windows.Forms.Tools
 		#region Event Firing
 		protected virtual void OnGroupBarItemSelected(EventArgs arg)
 		{
-			if (GroupBarItemSelected != null)
-				GroupBarItemSelected(this, arg);
+			if (groupBarItemSelected != null)
+				groupBarItemSelected(this, arg);
 		}
 
 		protected virtual void OnGroupBarItemSelectionChanging(GroupBarItemSelectionChangingEventArgs arg)
 		{
-			if (GroupBarItemSelectionChanging != null)
-				GroupBarItemSelectionChanging(this, arg);
+			if (groupBarItemSelectionChanging != null)
+				groupBarItemSelectionChanging(this, arg);
 		}
 
 		[DocumentationExcludeAttribute]
@@ -299,8 +299,8 @@ namespace Syncfusion.Windows.Forms.Tools
 
 		protected virtual void OnGroupBarItemAdded(GroupBarItemEventArgs arg)
 		{
-			if (GroupBarItemAdded != null)
-				GroupBarItemAdded(this, arg);
+			if (groupBarItemAdded != null)
+				groupBarItemAdded(this, arg);
 		}
 
 		[DocumentationExcludeAttribute]
@@ -311,26 +311,26 @@ namespace Syncfusion.Windows.Forms.Tools
 
 		protected virtual void OnGroupBarItemRemoved(GroupBarItemEventArgs arg)
 		{
-			if (GroupBarItemRemoved != null)
-				GroupBarItemRemoved(this, arg);
+			if (groupBarItemRemoved != null)
+				groupBarItemRemoved(this, arg);
 		}
 
 		protected virtual void OnGroupBarItemRenamed(GroupItemRenamedEventArgs arg)
 		{
-			if (GroupBarItemRenamed != null)
-				GroupBarItemRenamed(this, arg);
+			if (groupBarItemRenamed != null)
+				groupBarItemRenamed(this, arg);
 		}
 
 		protected virtual void OnShowContextMenu(EventArgs arg)
 		{
-			if (ShowContextMenu != null)
-				ShowContextMenu(this, arg);
+			if (showContextMenu != null)
+				showContextMenu(this, arg);
 		}
 
 		protected virtual void OnProvideGroupBarItemBrush(ProvideGroupBarItemBrushEventArgs arg)
 		{
-			if (ProvideGroupBarItemBrush != null)
-				ProvideGroupBarItemBrush(this, arg);
+			if (provideGroupBarItemBrush != null)
+				provideGroupBarItemBrush(this, arg);
 		}
 		#endregion
 

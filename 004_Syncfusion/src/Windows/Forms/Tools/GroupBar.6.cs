@@ -443,13 +443,13 @@ namespace Syncfusion.Windows.Forms.Tools
 		}
 
 		/// <summary>
-		/// Raises the <see cref="NavigationPaneButtonClick" /> event.
+		/// Raises the <see cref="NavigationPaneDropDownClick" /> event.
 		/// </summary>
 		/// <param name="e">A <see cref="NavigationPaneDropDownClickEventArgs"/> instance that contains the event data.</param>
 		protected void OnNavigationPaneButtonClick(NavigationPaneDropDownClickEventArgs e)
 		{
-			if (NavigationPaneButtonClick != null)
-				NavigationPaneButtonClick(this, e);
+			if (navigationPaneDropDownClick != null)
+				navigationPaneDropDownClick(this, e);
 		}
 
 		/// <summary>
