@@ -1086,8 +1086,8 @@ namespace Sample_References
         internal System.Windows.Forms.TextBox txt_GetErrorMessage;
         internal System.Windows.Forms.Label lbl_GetErrorMessage;
         internal System.Windows.Forms.Button btn_GetErrorMessage;
-        private ActUtlWrapperLib.ActUtlWrap com_ReferencesUtlType;
-        private ActMsgWrapperLib.ActMsgWrap com_ReferencesMsg;
+        private ActUtlTypeLib.ActUtlTypeClass com_ReferencesUtlType;
+        private ActSupportMsgLib.ActSupportMsgClass com_ReferencesMsg;
         [System.Runtime.InteropServices.DllImport("winmm.dll", ExactSpelling = true, CharSet = System.Runtime.InteropServices.CharSet.Ansi, SetLastError = true)]
         public static extern int timeBeginPeriod(int uPeriod);
         [System.Runtime.InteropServices.DllImport("winmm.dll", ExactSpelling = true, CharSet = System.Runtime.InteropServices.CharSet.Ansi, SetLastError = true)]

@@ -21,8 +21,8 @@ namespace Sample_References
         {
             // Both wrapper objects are created when the form loads, before any button can be
             // clicked. Every handler relies on them being set.
-            com_ReferencesUtlType = new ActUtlWrapperLib.ActUtlWrap();
-            com_ReferencesMsg = new ActMsgWrapperLib.ActMsgWrap();
+            com_ReferencesUtlType = new ActUtlTypeLib.ActUtlTypeClass();
+            com_ReferencesMsg = new ActSupportMsgLib.ActSupportMsgClass();
             // Show whether the process is 32-bit or 64-bit.
             if (IntPtr.Size == 4)
             {

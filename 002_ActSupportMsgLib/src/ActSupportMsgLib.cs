@@ -166,4 +166,66 @@ namespace ActSupportMsgLib {
                     [In] int lErrorCode,
                     [MarshalAs(UnmanagedType.BStr)] out string lpszErrorMessage) ;
     }
+
+    [GuidAttribute("A1D87A6D-E020-4CB7-BC38-BDE4DD84B77B")]
+    [ComImportAttribute()]
+    [CoClassAttribute(typeof(ActMLSupportMsgClass))]
+    public interface ActMLSupportMsg : IActMLSupportMsg, _IActMLSupportMsgEvents_Event {
+    }
+
+    [GuidAttribute("D3779B1B-1D42-47DA-8DC9-32E9EE60159A")]
+    [ComImportAttribute()]
+    [InterfaceTypeAttribute(ComInterfaceType.InterfaceIsIDispatch)]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable)]
+    public interface _IActMLSupportMsgEvents {
+    }
+
+    [ComEventInterfaceAttribute(typeof(_IActMLSupportMsgEvents), typeof(_IActMLSupportMsgEvents_EventProvider))]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FHidden)]
+    [ComVisibleAttribute(false)]
+    public interface _IActMLSupportMsgEvents_Event {
+    }
+
+    internal sealed partial class _IActMLSupportMsgEvents_EventProvider {
+
+        public void Finalize() {
+            if ((this.m_ConnectionPoint != null)) {
+                for (int i = 0; (i < this.m_aEventSinkHelpers.Count); i = (i + 1)) {
+                    this.m_ConnectionPoint.Unadvise(((_IActMLSupportMsgEvents_SinkHelper)(this.m_aEventSinkHelpers[i])).m_dwCookie);
+                }
+                Marshal.ReleaseComObject(this.m_ConnectionPoint);
+            }
+        }
+    }
+
+    [GuidAttribute("13D4BA2D-26B4-4194-A965-9B14842DABC8")]
+    [ComImportAttribute()]
+    [CoClassAttribute(typeof(ActSupportMsgClass))]
+    public interface ActSupportMsg : IActSupportMsg, _IActSupportMsgEvents_Event {
+    }
+
+    [GuidAttribute("226E9B0B-E9FB-46EB-9FDD-0B20C887F45C")]
+    [ComImportAttribute()]
+    [InterfaceTypeAttribute(ComInterfaceType.InterfaceIsIDispatch)]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable)]
+    public interface _IActSupportMsgEvents {
+    }
+
+    [ComEventInterfaceAttribute(typeof(_IActSupportMsgEvents), typeof(_IActSupportMsgEvents_EventProvider))]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FHidden)]
+    [ComVisibleAttribute(false)]
+    public interface _IActSupportMsgEvents_Event {
+    }
+
+    internal sealed partial class _IActSupportMsgEvents_EventProvider {
+
+        public void Finalize() {
+            if ((this.m_ConnectionPoint != null)) {
+                for (int i = 0; (i < this.m_aEventSinkHelpers.Count); i = (i + 1)) {
+                    this.m_ConnectionPoint.Unadvise(((_IActSupportMsgEvents_SinkHelper)(this.m_aEventSinkHelpers[i])).m_dwCookie);
+                }
+                Marshal.ReleaseComObject(this.m_ConnectionPoint);
+            }
+        }
+    }
 }
