@@ -899,7 +899,7 @@ namespace Sample_References
             short iClockMon = default(short);
             short iClockYear = default(short);
             int iRetCode;
-            string[] strData = new string[8];
+            string[] strData = new string[7];
             try
             {
                 //Enable 1 millisecond performance on Windows API.
