@@ -21,8 +21,8 @@ namespace Sample_References
         {
             // Both wrapper objects are created when the form loads, before any button can be
             // clicked. Every handler relies on them being set.
-            com_ReferencesUtlType = new ActUtlWrapperLib.ActUtlWrap();
-            com_ReferencesMsg = new ActMsgWrapperLib.ActMsgWrap();
+            com_ReferencesUtlType = new ActUtlTypeLib.ActUtlTypeClass();
+            com_ReferencesMsg = new ActSupportMsgLib.ActSupportMsgClass();
             // Show whether the process is 32-bit or 64-bit.
             if (IntPtr.Size == 4)
             {
@@ -899,7 +899,7 @@ namespace Sample_References
             short iClockMon = default(short);
             short iClockYear = default(short);
             int iRetCode;
-            string[] strData = new string[8];
+            string[] strData = new string[7];
             try
             {
                 //Enable 1 millisecond performance on Windows API.
