@@ -38,6 +38,52 @@ namespace MXLabelMemLib
         int ServiceStop(out int lplErrCode);
     }
 
+    /// <summary>
+    /// Coclass interface of MXLabelMemControlClass; it adds nothing to IMXLabelMemControl.
+    /// </summary>
+    [ComImport, Guid("8FFE1A45-8A1E-4DD8-AB34-E2EB3AEC9049"), CoClass(typeof(MXLabelMemControlClass))]
+    public interface MXLabelMemControl : IMXLabelMemControl
+    {
+    }
+
+    /// <summary>
+    /// Source interface of the control's events; the control declares none.
+    /// </summary>
+    [ComImport, Guid("78EFB36D-1CE2-458B-A4EB-844B1300C628"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
+    public interface _IMXLabelMemControlEvents
+    {
+    }
+
+    [ComEventInterface(typeof(_IMXLabelMemControlEvents), typeof(_IMXLabelMemControlEvents_EventProvider))]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
+    public interface _IMXLabelMemControlEvents_Event
+    {
+    }
+
+    internal sealed partial class _IMXLabelMemControlEvents_EventProvider
+    {
+        /// <summary>
+        /// Unadvises every sink and releases the connection point; Dispose calls it.
+        /// </summary>
+        public void Finalize()
+        {
+            lock (this)
+            {
+                if (this.m_ConnectionPoint == null)
+                {
+                    return;
+                }
+                foreach (_IMXLabelMemControlEvents_SinkHelper sinkHelper in this.m_aEventSinkHelpers)
+                {
+                    this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                }
+                Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                this.m_ConnectionPoint = null;
+            }
+        }
+    }
+
     [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ClassInterface(ClassInterfaceType.None)]
     public sealed class _IMXLabelMemControlEvents_SinkHelper : _IMXLabelMemControlEvents
