@@ -1788,6 +1788,12 @@ namespace MELVIRIX.Component
             iDataArray = null;
             ex = null;
 
+            // ラベル更新時間が変わっていればキャッシュをクリアしてから置き換える
+            iRet = LocalCheckLabelUpdate();
+            if (0 != iRet) {
+                return iRet;
+            }
+
             // Cache hit: the stored names are reused without calling the label library; the type
             // check is repeated so a cached array label is still refused here.
             if (BOOLEAN_TRUE == m_dicLabelChangeBuff.TryGetValue(szLabel, out MLabelInfo))
@@ -2004,6 +2010,12 @@ namespace MELVIRIX.Component
             szLabelName = "";
 
 
+            // ラベル更新時間が変わっていればキャッシュをクリアしてから置き換える
+            iRet = LocalCheckLabelUpdate();
+            if (0 != iRet) {
+                return iRet;
+            }
+
             if (BOOLEAN_TRUE == m_dicLabelChangeBuff.TryGetValue(szLabel, out MLabelInfo))
             {
                 if (1 != (MLabelInfo.iLabelType & 0x000000ff))
@@ -2216,6 +2228,12 @@ namespace MELVIRIX.Component
             szLabelName = "";
             szLabelNameList = "";
 
+
+            // ラベル更新時間が変わっていればキャッシュをクリアしてから置き換える
+            iRet = LocalCheckLabelUpdate();
+            if (0 != iRet) {
+                return iRet;
+            }
 
             // Labels are processed in order and the first failing label stops the whole call;
             // labels translated before it stay cached.
@@ -2435,6 +2453,12 @@ namespace MELVIRIX.Component
             ipDataType = null;
             iDataArray = null;
             ex = null;
+            // ラベル更新時間が変わっていればキャッシュをクリアしてから置き換える
+            iRet = LocalCheckLabelUpdate();
+            if (0 != iRet) {
+                return iRet;
+            }
+
             if (BOOLEAN_TRUE == m_dicLabelChangeBuff.TryGetValue(szLabel, out MLabelInfo))
             {
                 // The cached entry is rechecked against the same rules, since the cache is shared
