@@ -13,8 +13,6 @@ namespace DotUtlTypeExample
 {
     static class Program
     {
-        static ActSupportMsgLib.ActMLSupportMsgClass m_pMsg = new ActSupportMsgLib.ActMLSupportMsgClass();
-
         static int Main()
         {
             // The label memory stand-in reads the file that MXLABELMEM_FILE names: this example's own.
@@ -86,7 +84,7 @@ namespace DotUtlTypeExample
             if (0 == iRet) {
                 return true;
             }
-            m_pMsg.GetErrorMessage(iRet, out message);
+            new ActSupportMsgLib.ActMLSupportMsgClass().GetErrorMessage(iRet, out message);
             Console.WriteLine("{0}: 0x{1:X8} {2}", szCall, iRet, message);
             return false;
         }

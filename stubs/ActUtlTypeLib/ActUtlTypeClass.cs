@@ -6,12 +6,16 @@
 // X, Y and W are numbered in hex. Every point holds one 16-bit word: the 16-bit variants (the "2"
 // methods) take and give it as it is, the 32-bit ones write its low 16 bits and read it sign-extended.
 // The return codes are this stand-in's own; stubs/native/ole32_actsupportmsg.c has their messages.
+// Watched devices (EntryDeviceStatus) are checked whenever a point is written, so the monitor cycle is
+// not needed: OnDeviceStatus is raised for each watched device that a write leaves at its registered value.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 
 namespace ActUtlTypeLib
 {
+    public delegate void DeviceStatusEventHandler(string szDevice, int lData, int lReturnCode);
+
     public class ActUtlTypeClass
     {
         // Already open and not open: the codes DotUtlType itself gives for the same cases.
@@ -21,6 +25,9 @@ namespace ActUtlTypeLib
         const int ErrSize = 0x0A000002;
         const int ErrClock = 0x0A000003;
         const int ErrStatus = 0x0A000004;
+        // Connected twice and not connected: DotUtlType's own codes too.
+        const int ErrAlreadyConnected = unchecked((int)0xF1000013);
+        const int ErrNotConnected = unchecked((int)0xF100001D);
 
         class Controller
         {
@@ -28,6 +35,14 @@ namespace ActUtlTypeLib
             public readonly Dictionary<string, short> Points = new Dictionary<string, short>();
             public TimeSpan ClockOffset;
             public int Status;
+            public readonly List<Watch> Watches = new List<Watch>();
+        }
+
+        class Watch
+        {
+            public ActUtlTypeClass Owner;
+            public string Key, Device;
+            public int Value;
         }
 
         static readonly Dictionary<int, Controller> Stations = new Dictionary<int, Controller>();
@@ -36,6 +51,29 @@ namespace ActUtlTypeLib
         Controller plc;
 
         public int ActLogicalStationNumber { get; set; }
+
+        public string ActPassword { get; set; }
+
+        public event DeviceStatusEventHandler OnDeviceStatus;
+
+        // Connect and Disconnect track the connection alone; the devices need Open.
+        bool connected;
+
+        public int Connect()
+        {
+            if (connected)
+                return ErrAlreadyConnected;
+            connected = true;
+            return 0;
+        }
+
+        public int Disconnect()
+        {
+            if (!connected)
+                return ErrNotConnected;
+            connected = false;
+            return 0;
+        }
 
         public int Open()
         {
@@ -51,6 +89,7 @@ namespace ActUtlTypeLib
         {
             if (plc == null)
                 return ErrNotOpen;
+            FreeDeviceStatus();
             plc = null;
             return 0;
         }
@@ -124,6 +163,33 @@ namespace ActUtlTypeLib
             lplData = 0;
             fixed (int* p = &lplData)
                 return Transfer(Devices(szDevice, 1, true, out string[] keys), keys, null, p, false);
+        }
+
+        public unsafe int SetDevice(string szDevice, int lData)
+        {
+            return Transfer(Devices(szDevice, 1, true, out string[] keys), keys, null, &lData, true);
+        }
+
+        // Watches the "\n"-separated devices for the values from lplData on, in place of any earlier watch.
+        public unsafe int EntryDeviceStatus(string szDeviceList, int lSize, int lMonitorCycle, ref int lplData)
+        {
+            int iRet = Devices(szDeviceList, lSize, false, out string[] keys);
+            if (iRet != 0)
+                return iRet;
+            FreeDeviceStatus();
+            string[] names = szDeviceList.Split('\n');
+            fixed (int* p = &lplData)
+                for (int i = 0; i < lSize; i++)
+                    plc.Watches.Add(new Watch { Owner = this, Key = keys[i], Device = names[i], Value = p[i] });
+            return 0;
+        }
+
+        public int FreeDeviceStatus()
+        {
+            if (plc == null)
+                return ErrNotOpen;
+            plc.Watches.RemoveAll(w => w.Owner == this);
+            return 0;
         }
 
         public unsafe int ReadBuffer(int lStartIO, int lAddress, int lSize, out short lpsData)
@@ -245,6 +311,9 @@ namespace ActUtlTypeLib
         void Write(string key, short value)
         {
             plc.Points[key] = "MXY".IndexOf(key[0]) >= 0 ? (short)(value & 1) : value;
+            foreach (Watch w in plc.Watches.ToArray())
+                if (w.Key == key && w.Value == plc.Points[key])
+                    w.Owner.OnDeviceStatus?.Invoke(w.Device, w.Value, 0);
         }
     }
 }
