@@ -1,8 +1,8 @@
 // Example console program for DotUtlType (006_MELVIRIXComponent), run on the stand-ins of stubs/:
 // it opens a station with the labels of labels.txt, writes and reads a single label and an array
 // label (block and random), reads the CPU type, watches one label and prints the OnDeviceStatus
-// event when the watched value is written, and closes. A failing call prints its code and the
-// message that ActMLSupportMsgClass (002) gives for it.
+// event when the watched value is written, and closes. A failing call (some are made on purpose)
+// prints its code and the message that ActMLSupportMsgClass (002) gives for it.
 using System;
 using System.IO;
 using System.Linq;
@@ -68,11 +68,15 @@ namespace DotUtlTypeExample
                 Console.WriteLine("OnDeviceStatus did not come");
             }
 
-            // A failing call: a label that labels.txt does not hold
+            // Failing calls: a label that labels.txt does not hold, an array label where a single one
+            // is wanted, Open twice, and a call after Close
             string szMissing = "Missing";
             Check("GetDevice Missing", dot.GetDevice(ref szMissing, ref iSpeed));
+            Check("GetDevice Temps", dot.GetDevice(ref szTemps, ref iSpeed));
+            Check("Open again", dot.Open());
 
             Check("Close", dot.Close());
+            Check("GetDevice Speed after Close", dot.GetDevice(ref szSpeed, ref iSpeed));
             return 0;
         }
 
