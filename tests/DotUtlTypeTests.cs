@@ -12,7 +12,7 @@ public class DotUtlTypeTests
     const int BadLabel = unchecked((int)0xF3000001);
     const int NoLabel = unchecked((int)0xF3000004);
 
-    static readonly string LabelFile = Path.Combine(Path.GetTempPath(), "DotUtlTypeTests" + Environment.TickCount + ".txt");
+    static readonly string LabelFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DotUtlTypeTests.labels.txt");
 
     static DotUtlTypeTests()
     {
