@@ -32,25 +32,21 @@ namespace Syncfusion.Windows.Forms.Tools
 		public Color Left
 		{
 			get { return left; }
-			set { left = value; }
 		}
 
 		public Color Top
 		{
 			get { return top; }
-			set { top = value; }
 		}
 
 		public Color Right
 		{
 			get { return right; }
-			set { right = value; }
 		}
 
 		public Color Bottom
 		{
 			get { return bottom; }
-			set { bottom = value; }
 		}
 	}
 
@@ -79,15 +75,11 @@ namespace Syncfusion.Windows.Forms.Tools
 
 	public enum GroupLayout
 	{
-		Vertical,
-		Horizontal
+		Vertical
 	}
 
 	public enum PopupResizeMode
 	{
-		None,
-		Left,
-		Right,
 		Both
 	}
 
