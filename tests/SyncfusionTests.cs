@@ -2,7 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Drawing.Design;
+using System.Linq;
 using System.Windows.Forms;
+using System.Windows.Forms.Design;
 using Syncfusion.Styles;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Renderers;
@@ -158,6 +161,94 @@ public class SyncfusionTests
 			Assert.DoesNotContain("GroupBar", names);
 			Assert.DoesNotContain("BackgroundBrush", names);
 		}
+	}
+
+	[Fact]
+	public void GradientPanelExtCollectionEditorAddsAndRemovesChildPanelsInPlace()
+	{
+		GradientPanelExtCollectionEditor editor = new GradientPanelExtCollectionEditor();
+		DrivingEditorService service = new DrivingEditorService("Add", "Add", "Remove", "OK");
+		using (GradientPanelExt panel = new GradientPanelExt())
+		{
+			object value = new object();
+			Assert.Same(value, editor.EditValue(new Context(panel), service, value));
+
+			GradientPanelExt child = Assert.Single(panel.Controls.OfType<GradientPanelExt>());
+			// Each Add selects the new panel in the grid; Remove takes out the selected one.
+			Assert.Same(child, service.Selected[0]);
+			Assert.NotSame(child, service.Selected[1]);
+			Assert.Null(service.Selected[2]);
+			Assert.Equal(DialogResult.OK, service.Result);
+		}
+	}
+
+	[Fact]
+	public void GradientPanelExtCollectionEditorOpensOnlyForAPanel()
+	{
+		GradientPanelExtCollectionEditor editor = new GradientPanelExtCollectionEditor();
+		DrivingEditorService service = new DrivingEditorService("OK");
+		object value = new object();
+		Assert.Same(value, editor.EditValue(new Context(new Button()), service, value));
+		Assert.Equal(0, service.Shown);
+
+		Assert.Equal(UITypeEditorEditStyle.Modal, editor.GetEditStyle(new Context(new GradientPanelExt())));
+		Assert.Equal(UITypeEditorEditStyle.None, editor.GetEditStyle(new Context(null)));
+		Assert.Equal(UITypeEditorEditStyle.None, editor.GetEditStyle(null));
+	}
+
+	class Context : ITypeDescriptorContext
+	{
+		private object instance;
+		public Context(object instance) { this.instance = instance; }
+		public object Instance { get { return instance; } }
+		public IContainer Container { get { return null; } }
+		public PropertyDescriptor PropertyDescriptor { get { return null; } }
+		public bool OnComponentChanging() { return true; }
+		public void OnComponentChanged() { }
+		public object GetService(Type serviceType) { return null; }
+	}
+
+	// Drives the dialog instead of showing it modally: clicks the named buttons in turn and
+	// notes what the property grid shows after each.
+	class DrivingEditorService : IWindowsFormsEditorService, IServiceProvider
+	{
+		private string[] clicks;
+		public int Shown;
+		public DialogResult Result;
+		public List<object> Selected = new List<object>();
+
+		public DrivingEditorService(params string[] clicks) { this.clicks = clicks; }
+
+		public object GetService(Type serviceType)
+		{
+			return serviceType == typeof(IWindowsFormsEditorService) ? this : null;
+		}
+
+		public DialogResult ShowDialog(Form dialog)
+		{
+			Shown++;
+			dialog.Show();
+			List<Control> all = new List<Control>();
+			Stack<Control> todo = new Stack<Control>(dialog.Controls.Cast<Control>());
+			while (todo.Count > 0)
+			{
+				Control control = todo.Pop();
+				all.Add(control);
+				foreach (Control child in control.Controls)
+					todo.Push(child);
+			}
+			foreach (string text in clicks)
+			{
+				all.OfType<Button>().Single(b => b.Text == text).PerformClick();
+				Selected.Add(all.OfType<PropertyGrid>().Single().SelectedObject);
+			}
+			Result = dialog.DialogResult;
+			dialog.Dispose();
+			return Result;
+		}
+
+		public void CloseDropDown() { }
+		public void DropDownControl(Control control) { }
 	}
 
 	class MessageGrid : StyleInfoPropertyGrid

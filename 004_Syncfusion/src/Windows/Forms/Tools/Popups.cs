@@ -113,7 +113,7 @@ namespace Syncfusion.Windows.Forms.Tools
 	}
 
 	/// <summary>
-	/// A gradient panel whose collection editor edits it.
+	/// A gradient panel whose collection editor edits its child GradientPanelExt panels.
 	/// </summary>
 	public class GradientPanelExt : Panel
 	{
@@ -123,18 +123,76 @@ namespace Syncfusion.Windows.Forms.Tools
 	}
 
 	/// <summary>
-	/// The dialog of GradientPanelExtCollectionEditor.
+	/// The dialog of GradientPanelExtCollectionEditor: edits the panel's child GradientPanelExt panels in place.
 	/// </summary>
 	public class GradienPanelExtCollectioEditorForm : Form
 	{
 		private GradientPanelExt panel;
 		private IServiceProvider provider;
+		private ListBox list = new ListBox();
+		private PropertyGrid grid = new PropertyGrid();
 
 		public GradienPanelExtCollectioEditorForm(GradientPanelExt panel, IServiceProvider provider)
 		{
 			this.panel = panel;
 			this.provider = provider;
 			Text = panel.Name;
+
+			Button add = new Button();
+			add.Text = "Add";
+			add.Click += new EventHandler(OnAddClick);
+			Button remove = new Button();
+			remove.Text = "Remove";
+			remove.Click += new EventHandler(OnRemoveClick);
+			Button ok = new Button();
+			ok.Text = "OK";
+			ok.DialogResult = DialogResult.OK;
+			AcceptButton = ok;
+
+			FlowLayoutPanel buttons = new FlowLayoutPanel();
+			buttons.Dock = DockStyle.Bottom;
+			buttons.Height = ok.Height + 8;
+			buttons.Controls.AddRange(new Control[] { add, remove, ok });
+			list.Dock = DockStyle.Left;
+			list.SelectedIndexChanged += new EventHandler(OnListSelectedIndexChanged);
+			grid.Dock = DockStyle.Fill;
+			Controls.AddRange(new Control[] { grid, list, buttons });
+			FillList(null);
+		}
+
+		/// <summary>
+		/// Lists the panel's child GradientPanelExt controls and selects the one given.
+		/// </summary>
+		private void FillList(GradientPanelExt selected)
+		{
+			list.Items.Clear();
+			foreach (Control control in panel.Controls)
+			{
+				if (control is GradientPanelExt)
+					list.Items.Add(control);
+			}
+			list.SelectedItem = selected;
+			grid.SelectedObject = list.SelectedItem;
+		}
+
+		private void OnAddClick(object sender, EventArgs e)
+		{
+			GradientPanelExt child = new GradientPanelExt();
+			panel.Controls.Add(child);
+			FillList(child);
+		}
+
+		private void OnRemoveClick(object sender, EventArgs e)
+		{
+			GradientPanelExt child = list.SelectedItem as GradientPanelExt;
+			if (child != null)
+				panel.Controls.Remove(child);
+			FillList(null);
+		}
+
+		private void OnListSelectedIndexChanged(object sender, EventArgs e)
+		{
+			grid.SelectedObject = list.SelectedItem;
 		}
 	}
 }
