@@ -133,6 +133,11 @@ public class Form1Tests
         Assert.Equal(Ok, d.Click("btn_SetDevice"));
         Assert.Equal(Ok, d.Click("btn_GetDevice2"));
         Assert.Equal("-7", d["txt_Data"]);
+        // An int beyond 16 bits is written too; the word device keeps its low 16 bits.
+        d["txt_DeviceDataSet"] = "40000";
+        Assert.Equal(Ok, d.Click("btn_SetDevice"));
+        Assert.Equal(Ok, d.Click("btn_GetDevice2"));
+        Assert.Equal("-25536", d["txt_Data"]);
     });
 
     [Fact]
@@ -218,7 +223,7 @@ public class Form1Tests
     // A data line out of range, or beyond the size, stops the write: the device keeps its value.
     [Theory]
     [InlineData("40000", "btn_SetDevice2")]
-    [InlineData("40000", "btn_SetDevice")]
+    [InlineData("3000000000", "btn_SetDevice")]
     [InlineData("1|2", "btn_SetDevice2")]
     [InlineData("x", "btn_SetDevice")]
     public void A_data_line_out_of_range_is_refused(string text, string button) => Run(d =>

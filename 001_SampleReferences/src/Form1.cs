@@ -141,6 +141,7 @@ namespace Sample_References
             }
             catch (System.Exception exp)
             {
+                timeEndPeriod(1);
                 MessageBox.Show(exp.Message, this.Name, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
@@ -204,6 +205,7 @@ namespace Sample_References
             }
             catch (System.Exception exp)
             {
+                timeEndPeriod(1);
                 MessageBox.Show(exp.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
@@ -253,6 +255,7 @@ namespace Sample_References
             }
             catch (System.Exception exp)
             {
+                timeEndPeriod(1);
                 MessageBox.Show(exp.Message, this.Name, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
@@ -309,6 +312,7 @@ namespace Sample_References
             }
             catch (System.Exception exp)
             {
+                timeEndPeriod(1);
                 MessageBox.Show(exp.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
@@ -455,6 +459,7 @@ namespace Sample_References
 	        }
 	        catch (System.Exception exp)
 	        {
+		        timeEndPeriod(1);
 		        MessageBox.Show (exp.Message, this.Name, MessageBoxButtons.OK, MessageBoxIcon.Error);
 		        return;
 	        }
@@ -513,6 +518,7 @@ namespace Sample_References
 	        }
 	        catch (System.Exception exp)
 	        {
+		        timeEndPeriod(1);
 		        MessageBox.Show (exp.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 		        return;
 	        }
@@ -559,6 +565,7 @@ namespace Sample_References
 	        }
 	        catch (System.Exception exp)
 	        {
+		        timeEndPeriod(1);
 		        MessageBox.Show (exp.Message, this.Name, MessageBoxButtons.OK, MessageBoxIcon.Error);
 		        return;
 	        }
@@ -616,6 +623,7 @@ namespace Sample_References
 	        }
 	        catch (System.Exception exp)
 	        {
+		        timeEndPeriod(1);
 		        MessageBox.Show(exp.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 		        return;
 	        }
@@ -656,6 +664,7 @@ namespace Sample_References
             }
             catch (System.Exception exp)
             {
+                timeEndPeriod(1);
                 MessageBox.Show(exp.Message, this.Name, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
@@ -708,6 +717,7 @@ namespace Sample_References
             }
             catch (System.Exception exp)
             {
+                timeEndPeriod(1);
                 MessageBox.Show(exp.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
@@ -747,6 +757,7 @@ namespace Sample_References
             }
             catch (System.Exception exp)
             {
+                timeEndPeriod(1);
                 MessageBox.Show(exp.Message, this.Name, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
@@ -768,8 +779,7 @@ namespace Sample_References
             iSize = 1;
             ClearDisplay();
             sDeviceName = string.Join("\n", txt_DeviceNameSet.Lines);
-            // The data is parsed as int first, so the range check happens at the cast below rather
-            // than during parsing.
+            // The data is parsed as int, so only a line outside the int range is refused.
             int[] iarrData = new int[(iSize - 1 + 1)];
             if (GetIntArray(txt_DeviceDataSet, ref iarrData) == false)
             {
@@ -786,10 +796,7 @@ namespace Sample_References
                 Time1 = DateAndTime.Now;
                 for (i = 1; i <= iRetryCount; i++)
                 {
-                    // The checked cast throws OverflowException for values outside -32768 to
-                    // 32767, such as 40000, and the catch below shows it. The cast is redone on
-                    // every repeat.
-                    iRetCode = com_ReferencesUtlType.SetDevice2(sDeviceName, checked((short)iarrData[0]));
+                    iRetCode = com_ReferencesUtlType.SetDevice(sDeviceName, iarrData[0]);
                 }
                 Time2 = DateAndTime.Now;
                 //Disable 1 millisecond performance on Windows API.
@@ -799,6 +806,7 @@ namespace Sample_References
             }
             catch (System.Exception exp)
             {
+                timeEndPeriod(1);
                 MessageBox.Show(exp.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
@@ -837,6 +845,7 @@ namespace Sample_References
             }
             catch (System.Exception exp)
             {
+                timeEndPeriod(1);
                 MessageBox.Show(exp.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
@@ -881,6 +890,7 @@ namespace Sample_References
             }
             catch (System.Exception exp)
             {
+                timeEndPeriod(1);
                 MessageBox.Show(exp.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
@@ -916,6 +926,7 @@ namespace Sample_References
             }
             catch (System.Exception exp)
             {
+                timeEndPeriod(1);
                 MessageBox.Show(exp.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
@@ -993,6 +1004,7 @@ namespace Sample_References
             }
             catch (System.Exception exp)
             {
+                timeEndPeriod(1);
                 MessageBox.Show(exp.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
@@ -1049,6 +1061,7 @@ namespace Sample_References
             }
             catch (System.Exception exp)
             {
+                timeEndPeriod(1);
                 MessageBox.Show(exp.Message, this.Name, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
@@ -1118,6 +1131,7 @@ namespace Sample_References
             }
             catch (System.Exception exp)
             {
+                timeEndPeriod(1);
                 MessageBox.Show(exp.Message, this.Name, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
@@ -1161,6 +1175,7 @@ namespace Sample_References
             }
             catch (System.Exception exp)
             {
+                timeEndPeriod(1);
                 MessageBox.Show(exp.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
