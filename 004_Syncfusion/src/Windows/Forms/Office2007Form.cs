@@ -331,8 +331,14 @@ namespace Syncfusion.Windows.Forms
         {
             get
             {
-                return (m_captionFont != null) ? m_captionFont 
-                    : System.Drawing.Font.FromHfont(SystemCaptionFont);
+                if(m_captionFont != null)
+                    return m_captionFont;
+
+                // The system font handle is only needed to build the Font, so it is deleted here.
+                IntPtr hFont = SystemCaptionFont;
+                Font font = System.Drawing.Font.FromHfont(hFont);
+                NativeMethods.DeleteObject(hFont);
+                return font;
             }
             set
             {
@@ -763,7 +769,9 @@ namespace Syncfusion.Windows.Forms
         /// <param name="m">The <see cref="System.Windows.Forms.Message">Message</see> to process.</param>
         protected override void WndProc(ref Message m)
         {
-            if(!DisableOffice2007Style)
+            if(m.Msg == WM_DWMCOMPOSITIONCHANGED)
+                OnCompositionChanged(ref m);
+            else if(!DisableOffice2007Style)
             {
                 switch(m.Msg)
                 {
@@ -855,10 +863,6 @@ namespace Syncfusion.Windows.Forms
                     case NativeMethods.WM_NCMOUSELEAVE:
                         if(OnWmNcMouseLeave(ref m))
                             return;
-                        break;
-
-                  case WM_DWMCOMPOSITIONCHANGED:
-                        OnCompositionChanged(ref m);
                         break;
                 }
             }
@@ -1021,7 +1025,7 @@ namespace Syncfusion.Windows.Forms
                     IntPtr hBitmap = NativeMethods.CreateCompatibleBitmap(hDC, rc.Width, rc.Height);
                     if(hBitmap != IntPtr.Zero)
                     {
-                        NativeMethods.SelectObject(memDC, hBitmap);
+                        IntPtr hOldBitmap = NativeMethods.SelectObject(memDC, hBitmap);
 
                         using(Graphics g = Graphics.FromHdc(memDC))
                         {
@@ -1046,6 +1050,7 @@ namespace Syncfusion.Windows.Forms
                             NativeMethods.BitBlt(hDC, 0, 0, rc.Width, rc.Height, memDC, 0, 0, SRCCOPY);
                         }
 
+                        NativeMethods.SelectObject(memDC, hOldBitmap);
                         NativeMethods.DeleteObject(hBitmap);
                     }
 
@@ -1138,6 +1143,9 @@ namespace Syncfusion.Windows.Forms
                             bHandled = true;
                         }
                     }
+                    // A region handed to SetWindowRgn belongs to the window; otherwise it is ours.
+                    if(!bHandled)
+                        NativeMethods.DeleteObject(hOldRgn);
                 }
             }
 
@@ -1713,12 +1721,12 @@ namespace Syncfusion.Windows.Forms
 
                     if(by < borderWidth)
                         return NativeMethods.HTBOTTOM;
-
-                    // A point below the caption and inside the borders is client area, and HTERROR
-                    // sends it to the default handler.
-                    if(dy >= captionHeight)
-                        return HTERROR;
                 }
+
+                // A point below the caption and inside the borders is client area, and HTERROR
+                // sends it to the default handler.
+                if(dy >= captionHeight)
+                    return HTERROR;
 
                 // The button boxes are in window coordinates and empty when a button is hidden, so
                 // the order of these checks matters only where boxes overlap.
@@ -2367,7 +2375,11 @@ namespace Syncfusion.Windows.Forms
 
                 if(!bFrameStyleNone)
                 {
-                    int dpi = m_form.CaptionFont.Height;
+                    Font captionFont = m_form.CaptionFont;
+                    int dpi = captionFont.Height;
+                    // A font made from the system metrics belongs to this layout alone.
+                    if(m_form.m_captionFont == null)
+                        captionFont.Dispose();
 
                     int h = Math.Max(dpi, iconWdh);
 

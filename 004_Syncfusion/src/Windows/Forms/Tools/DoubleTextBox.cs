@@ -249,7 +249,7 @@ namespace Syncfusion.Windows.Forms.Tools
                             {
                                 // Text that is not preserved was rendered with the previous
                                 // format, so it is parsed with that format.
-                                dblValue = double.Parse(currentText, NumberStyles.Float, previousFormat);
+                                dblValue = double.Parse(currentText, NumberStyles.Float | NumberStyles.AllowThousands, previousFormat);
                             }
                         }
                     }

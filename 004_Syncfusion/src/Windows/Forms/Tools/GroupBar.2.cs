@@ -193,7 +193,8 @@ namespace Syncfusion.Windows.Forms.Tools
 				else
 					SelectItem(newselected, nSelectedItem);
 			}
-			else if (nindex < nSelectedItem)
+			// A selection past the removed item, the next group included, moves down one place.
+			if (nindex < nSelectedItem)
 				nSelectedItem--;
 			if (alNavPaneItems.Contains(item))
 				alNavPaneItems.Remove(item);
@@ -797,12 +798,12 @@ namespace Syncfusion.Windows.Forms.Tools
 					if(mirrored)
 					{
 						g.DrawLine( pen, vrcSplit.Left, vrcSplit.Top, vrcSplit.Right , vrcSplit.Top );
-						g.DrawLine( new Pen( Color.White , 1 ), vrcSplit.Left, vrcSplit.Top + 1, vrcSplit.Right , vrcSplit.Top + 1 );						
+						g.DrawLine( Pens.White, vrcSplit.Left, vrcSplit.Top + 1, vrcSplit.Right , vrcSplit.Top + 1 );						
 					}
 					else
 					{
 						g.DrawLine( pen, vrcSplit.Left, vrcSplit.Top, vrcSplit.Right - 1 , vrcSplit.Top );
-						g.DrawLine( new Pen( Color.White , 1 ), vrcSplit.Left, vrcSplit.Top + 1, vrcSplit.Right - 1 , vrcSplit.Top + 1 );
+						g.DrawLine( Pens.White, vrcSplit.Left, vrcSplit.Top + 1, vrcSplit.Right - 1 , vrcSplit.Top + 1 );
 					}
 
 					pen.Dispose();

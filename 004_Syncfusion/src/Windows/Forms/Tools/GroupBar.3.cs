@@ -92,11 +92,11 @@ namespace Syncfusion.Windows.Forms.Tools
       {
         // Office 2007 with a single border adds a white highlight along the top and on the leading
         // edge, which is the right side when mirrored.
-        gph.DrawLine(new Pen(Color.White), rcheader.Left, rcheader.Top, rcheader.Right - 1, rcheader.Top);
+        gph.DrawLine(Pens.White, rcheader.Left, rcheader.Top, rcheader.Right - 1, rcheader.Top);
         if (bIsMirrored)
-          gph.DrawLine(new Pen(Color.White), rcheader.Right - 1, rcheader.Bottom - 1, rcheader.Right - 1, rcheader.Top);                    
+          gph.DrawLine(Pens.White, rcheader.Right - 1, rcheader.Bottom - 1, rcheader.Right - 1, rcheader.Top);                    
         else
-          gph.DrawLine(new Pen(Color.White), rcheader.Left, rcheader.Bottom - 1, rcheader.Left, rcheader.Top);                    
+          gph.DrawLine(Pens.White, rcheader.Left, rcheader.Bottom - 1, rcheader.Left, rcheader.Top);                    
       }
     }
     private void DrawHeaderExpanded(Graphics gph, bool bIsMirrored, Rectangle rcheader, GroupBarItem item)
@@ -129,15 +129,17 @@ namespace Syncfusion.Windows.Forms.Tools
     private Brush GetHeaderBrush(Rectangle rcHeader)
     {
       // The solid brush covers the classic style. The Office styles replace it with a gradient,
-      // and the solid brush is then left undisposed.
+      // and the solid brush is then disposed.
       Brush headerBrush = new SolidBrush(hdrBackColor);
       if (vStyle == VisualStyle.Office2003)
       {
+        headerBrush.Dispose();
         headerBrush = new LinearGradientBrush(rcHeader, Office2003Colors.GroupBarHeaderColorLight, Office2003Colors.GroupBarHeaderColorDark, LinearGradientMode.Vertical);
       }
 
       else if (vStyle == VisualStyle.Office2007)
       {
+        headerBrush.Dispose();
         headerBrush = new LinearGradientBrush(rcHeader,
           m_office2007ColorTable.GroupBarHeaderColorLight, m_office2007ColorTable.GroupBarHeaderColorDark, LinearGradientMode.Vertical);
       }
@@ -818,7 +820,8 @@ namespace Syncfusion.Windows.Forms.Tools
       if (this.m_IconRenderingMode == IconRenderingMode.GDI)
         this.DrawIconStateHelper(gph, item.Icon, rcdest, bEnabled, item);
       else
-        DrawImageStateHelper(gph, item.Icon.ToBitmap(), rcdest, rcsrc, item.Enabled);
+        using (Bitmap bmp = item.Icon.ToBitmap())
+          DrawImageStateHelper(gph, bmp, rcdest, rcsrc, bEnabled);
 
     }
 

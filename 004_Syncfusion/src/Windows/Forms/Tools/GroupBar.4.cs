@@ -372,17 +372,22 @@ namespace Syncfusion.Windows.Forms.Tools
                                                               Drawing2D.LinearGradientMode.Vertical);
 
 				// Working around GDI+ interpolation problem.
-				Region region = new Region(gp);
+				using (Region region = new Region(gp))
 				{
 					gfxTarget.FillRegion(brush, region);
 				}
+				brush.Dispose();
+				gp.Dispose();
 
 				// A border line is drawn on the outer edge only: the top edge for the up button,
 				// the bottom edge for the down button.
-				if(bscrollup)
-					gfxTarget.DrawLine(new Pen(m_office2007ColorTable.GroupBarBorderColor), new Point(rectScroll.Left, rectScroll.Top), new Point(rectScroll.Right, rectScroll.Top));
-				else
-					gfxTarget.DrawLine(new Pen(m_office2007ColorTable.GroupBarBorderColor), new Point(rectScroll.Left, rectScroll.Bottom), new Point(rectScroll.Right, rectScroll.Bottom));
+				using (Pen pen = new Pen(m_office2007ColorTable.GroupBarBorderColor))
+				{
+					if(bscrollup)
+						gfxTarget.DrawLine(pen, new Point(rectScroll.Left, rectScroll.Top), new Point(rectScroll.Right, rectScroll.Top));
+					else
+						gfxTarget.DrawLine(pen, new Point(rectScroll.Left, rectScroll.Bottom), new Point(rectScroll.Right, rectScroll.Bottom));
+				}
 
 				return;
 			}
@@ -672,8 +677,8 @@ namespace Syncfusion.Windows.Forms.Tools
 					{
 						// Default mode converts the icon to a bitmap on every paint so that it
 						// goes through the same image-state drawing as large images.
-						Bitmap bmp = icon.ToBitmap();
-						DrawImageStateHelper(gph, bmp, rcicon, new Rectangle(0, 0, bmp.Width, bmp.Height), item.Enabled);
+						using (Bitmap bmp = icon.ToBitmap())
+							DrawImageStateHelper(gph, bmp, rcicon, new Rectangle(0, 0, bmp.Width, bmp.Height), item.Enabled);
 					}
 				}
 

@@ -353,7 +353,9 @@ namespace Syncfusion.Windows.Forms.Tools
 
 					GraphicsPath path = new GraphicsPath();
 					path.AddLines(points);
-					virtualGfx.FillRegion(SystemBrushes.ControlText, new Region(path));
+					using (Region region = new Region(path))
+						virtualGfx.FillRegion(SystemBrushes.ControlText, region);
+					path.Dispose();
 				}
 				else
 				{
@@ -389,7 +391,9 @@ namespace Syncfusion.Windows.Forms.Tools
 					pathWhite.AddLines(pointsArrowShapeWhite);
 					// A white triangle is drawn first and the coloured one one pixel shorter on
 					// top, leaving a white edge at the bottom.
-					virtualGfx.FillRegion(new SolidBrush(Color.White), new Region(pathWhite));
+					using (Region regionWhite = new Region(pathWhite))
+						virtualGfx.FillRegion(Brushes.White, regionWhite);
+					pathWhite.Dispose();
 				
 					Rectangle rcLexmark = new Rectangle( virtualBounds.Left + 8 , virtualBounds.Bottom - 18, 5, 3); 
 
@@ -428,7 +432,10 @@ namespace Syncfusion.Windows.Forms.Tools
 					else
 						sbBlue = new SolidBrush(Color.FromArgb(99, 105, 115));
 
-					virtualGfx.FillRegion(sbBlue, new Region(path));
+					using (Region region = new Region(path))
+						virtualGfx.FillRegion(sbBlue, region);
+					sbBlue.Dispose();
+					path.Dispose();
 				}
 			}
 		}

@@ -754,21 +754,14 @@ namespace Syncfusion.Windows.Forms.Tools
 			}
 			if(eButtonsState == ButtonsState.ScrollUpPushed)
 			{
-				if(rcScrollUp.Contains(pt))
-				{
-					SetScrollButtonState(true, ButtonsState.None);
-				}
+				SetScrollButtonState(true, ButtonsState.None);
 				// Returns true whenever a scroll button had been pressed, so the release is
-				// consumed even if it lands outside the button. The pushed look is kept in that
-				// case.
+				// consumed even if it lands outside the button.
 				return true;
 			}
 			else if(eButtonsState == ButtonsState.ScrollDownPushed)
 			{
-				if(rcScrollDown.Contains(pt))
-				{
-					SetScrollButtonState(false, ButtonsState.None);
-				}
+				SetScrollButtonState(false, ButtonsState.None);
 				return true;
 			}
 

@@ -56,7 +56,9 @@ namespace Syncfusion.Windows.Forms.Tools
                 }
                 set
                 {
-                    // The setter inserts at the index; it does not replace the existing element.
+                    // The setter replaces the element at the index: the old item is removed and
+                    // the new one inserted in its place.
+                    RemoveAt(index);
                     Insert(index, value);
                 }
             }
@@ -137,7 +139,7 @@ namespace Syncfusion.Windows.Forms.Tools
                 // During ISupportInitialize the requested value is only recorded in
                 // m_bCollapsedInitValue and returned by the getter, so no width change or events
                 // happen before initialization ends.
-                if (this.m_bInitializing && m_bCollapsedInitValue != value)
+                if (this.m_bInitializing)
                 {
                     this.m_bCollapsedInitValue = value;
                     return;

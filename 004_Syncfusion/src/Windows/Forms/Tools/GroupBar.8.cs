@@ -515,11 +515,11 @@ namespace Syncfusion.Windows.Forms.Tools
 				}
 				else if (!ctrlGroupBar.StackedMode)
 				{
-				    // Item children use activeItemsList positions, while the client is looked up
-				    // by SelectedItem in the full GroupBarItems collection.
+				    // Item children use activeItemsList positions, and so does the selected
+				    // client; with no selection or no client there is no such child.
 				    if (index == count)
 				    {
-						return ctrlGroupBar.GroupBarItems[ctrlGroupBar.SelectedItem].Client.AccessibilityObject;
+						return (ctrlGroupBar.SelectedItemClient != null) ? ctrlGroupBar.SelectedItemClient.AccessibilityObject : null;
 					}
 				}
 				else
@@ -532,7 +532,7 @@ namespace Syncfusion.Windows.Forms.Tools
 					}
 					else if (index == (count + 1))
 					{
-						return ctrlGroupBar.GroupBarItems[ctrlGroupBar.SelectedItem].Client.AccessibilityObject;
+						return (ctrlGroupBar.SelectedItemClient != null) ? ctrlGroupBar.SelectedItemClient.AccessibilityObject : null;
 					}
 				}
 			}

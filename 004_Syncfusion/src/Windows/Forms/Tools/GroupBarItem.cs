@@ -746,13 +746,13 @@ namespace Syncfusion.Windows.Forms.Tools
 			if ( groupBarCtrl != null )
 			{
 				// Font and fore color are written to the fields directly so no PropertyChanged
-				// fires, while back color goes through the setter, which also sets bBackColorSet.
+				// fires, while back color goes through ResetBackColor, which keeps it unset.
 				if ( !bFontSet )
 					ftText = groupBarCtrl.Font;
 				if ( !bForeColorSet )
 					clrForeGround = groupBarCtrl.ForeColor;
 				if ( !bBackColorSet )
-					BackColor = groupBarCtrl.BackColor;
+					ResetBackColor();
 				groupBarCtrl.FontChanged += new EventHandler( GroupBar_FontChanged );
 				groupBarCtrl.ForeColorChanged += new EventHandler( GroupBar_ForeColorChanged );
 				groupBarCtrl.BackColorChanged += new EventHandler( GroupBar_BackColorChanged );
@@ -785,8 +785,14 @@ namespace Syncfusion.Windows.Forms.Tools
 		{
 			if ( bdispose )
 			{
-				// Only the references are dropped; the client control and the GroupBar event
-				// subscriptions are left untouched.
+				// The GroupBar event subscriptions are removed and the references dropped; the
+				// client control is left untouched.
+				if ( groupBarCtrl != null )
+				{
+					groupBarCtrl.FontChanged -= new EventHandler( GroupBar_FontChanged );
+					groupBarCtrl.ForeColorChanged -= new EventHandler( GroupBar_ForeColorChanged );
+					groupBarCtrl.BackColorChanged -= new EventHandler( GroupBar_BackColorChanged );
+				}
 				wndClient = null;
 				groupBarCtrl = null;
 			}
