@@ -315,7 +315,8 @@ namespace Syncfusion.Windows.Forms
             }
             set
             {
-                if(!ColorSchemeIsManaged)
+                // Only true names a scheme; false keeps the current one.
+                if(value)
                     ColorScheme = Office2007Theme.Managed;
             }
         }
@@ -897,6 +898,7 @@ namespace Syncfusion.Windows.Forms
                     g.FillRectangle(brush, ClientRectangle);
                     g.Restore(state);
                 }
+                brush.Dispose();
             }
             else
                 base.OnPaintBackground(e);
@@ -1828,6 +1830,15 @@ namespace Syncfusion.Windows.Forms
                             bEnabled = form.MinimizeBox;
                     }
                     break;
+
+                case SB_MDIRESTORE:
+                    if(IsMdiContainer)
+                    {
+                        Form form = ActiveMdiChild;
+                        if(form != null)
+                            bEnabled = form.MaximizeBox;
+                    }
+                    break;
             }
 
             return bEnabled;
@@ -1924,6 +1935,7 @@ namespace Syncfusion.Windows.Forms
                     if(IsRightToLeft)
                         rc.X = Width - rc.Right;
                     g.DrawIcon(ico, rc);
+                    ico.Dispose();
                 }
             }
         }

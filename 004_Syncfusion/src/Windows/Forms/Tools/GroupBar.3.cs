@@ -394,7 +394,8 @@ namespace Syncfusion.Windows.Forms.Tools
               ControlPaint.DrawBorder(gphVirtual, virtualbounds,
                 Color.Empty, 0, ButtonBorderStyle.None, Color.Empty, 0, ButtonBorderStyle.None,
                 SystemColors.Control, 1, ButtonBorderStyle.Solid, Color.Empty, 0, ButtonBorderStyle.None);
-              gphVirtual.DrawLine(new Pen(item.ClientBorderColors.Top, 1), new Point(virtualbounds.Left, virtualbounds.Bottom - 1), new Point(virtualbounds.Right - 2, virtualbounds.Bottom - 1));
+              using (Pen pen = new Pen(item.ClientBorderColors.Top, 1))
+                gphVirtual.DrawLine(pen, new Point(virtualbounds.Left, virtualbounds.Bottom - 1), new Point(virtualbounds.Right - 2, virtualbounds.Bottom - 1));
             }
             else
               ControlPaint.DrawBorder(gphVirtual, virtualbounds,
@@ -483,20 +484,24 @@ namespace Syncfusion.Windows.Forms.Tools
       // Each side of the client border uses its own colour from the selected item, so each side is
       // drawn as a separate line. The right and bottom lines stop one pixel inside, which keeps
       // them within rcclient.
-      gph.DrawLine(new Pen(item.ClientBorderColors.Left, 1),
-        new Point(rcclient.Left, rcclient.Bottom - 1), new Point(rcclient.Left, rcclient.Top));
+      using (Pen pen = new Pen(item.ClientBorderColors.Left, 1))
+        gph.DrawLine(pen,
+          new Point(rcclient.Left, rcclient.Bottom - 1), new Point(rcclient.Left, rcclient.Top));
 
-      gph.DrawLine(new Pen(item.ClientBorderColors.Top, 1),
-        new Point(rcclient.Left, rcclient.Top),
-        new Point(rcclient.Right - 1, rcclient.Top));
+      using (Pen pen = new Pen(item.ClientBorderColors.Top, 1))
+        gph.DrawLine(pen,
+          new Point(rcclient.Left, rcclient.Top),
+          new Point(rcclient.Right - 1, rcclient.Top));
 
-      gph.DrawLine(new Pen(item.ClientBorderColors.Right, 1),
-        new Point(rcclient.Right - 1, rcclient.Top),
-        new Point(rcclient.Right - 1, rcclient.Bottom - 1));
+      using (Pen pen = new Pen(item.ClientBorderColors.Right, 1))
+        gph.DrawLine(pen,
+          new Point(rcclient.Right - 1, rcclient.Top),
+          new Point(rcclient.Right - 1, rcclient.Bottom - 1));
 
-      gph.DrawLine(new Pen(item.ClientBorderColors.Bottom, 1),
-        new Point(rcclient.Left, rcclient.Bottom - 1),
-        new Point(rcclient.Right - 2, rcclient.Bottom - 1));
+      using (Pen pen = new Pen(item.ClientBorderColors.Bottom, 1))
+        gph.DrawLine(pen,
+          new Point(rcclient.Left, rcclient.Bottom - 1),
+          new Point(rcclient.Right - 2, rcclient.Bottom - 1));
     }
 
     private void OffsetIconBar(bool bPressed, ref Rectangle rcbar)
