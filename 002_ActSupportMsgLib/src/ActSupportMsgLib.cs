@@ -26,26 +26,8 @@ namespace ActSupportMsgLib {
         private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
 
         private void Init() {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
-            System.Guid g = new System.Guid(new byte[] {
-                        27,
-                        155,
-                        119,
-                        211,
-                        66,
-                        29,
-                        218,
-                        71,
-                        141,
-                        201,
-                        50,
-                        233,
-                        238,
-                        96,
-                        21,
-                        154});
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmp);
-            this.m_ConnectionPoint = tmp;
+            System.Guid g = typeof(_IActMLSupportMsgEvents).GUID;
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref g, out this.m_ConnectionPoint);
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 
@@ -80,26 +62,8 @@ namespace ActSupportMsgLib {
         private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
 
         private void Init() {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
-            System.Guid g = new System.Guid(new byte[] {
-                        11,
-                        155,
-                        110,
-                        34,
-                        251,
-                        233,
-                        235,
-                        70,
-                        159,
-                        221,
-                        11,
-                        32,
-                        200,
-                        135,
-                        244,
-                        92});
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmp);
-            this.m_ConnectionPoint = tmp;
+            System.Guid g = typeof(_IActSupportMsgEvents).GUID;
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref g, out this.m_ConnectionPoint);
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 
