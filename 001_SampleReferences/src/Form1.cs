@@ -110,9 +110,9 @@ namespace Sample_References
             {
                 return;
             }
-            // iSize - 1 + 1 equals iSize, so a size of 3 gives elements 0 to 2. Only element 0 is
-            // passed below, so this length is what leaves room for all iSize values.
-            sarrData = new short[(iSize - 1 + 1)];
+            // A size of 3 gives elements 0 to 2. Only element 0 is passed below, so this length
+            // is what leaves room for all iSize values.
+            sarrData = new short[iSize];
             if (GetIntValue(txt_RetryCount, ref iRetryCount) == false)
             {
                 return;
@@ -151,7 +151,7 @@ namespace Sample_References
             // as cleared at the start.
             if (iRetCode == 0)
             {
-                strData = new string[(iSize - 1 + 1)];
+                strData = new string[iSize];
                 for (i = 0; i <= iSize - 1; i++)
                 {
                     strData[i] = sarrData[i].ToString();
@@ -176,7 +176,7 @@ namespace Sample_References
             }
             // The array length comes from the size box, not from the number of data lines. Data
             // lines must not outnumber iSize.
-            short[] sarrData=new short[(iSize - 1 + 1)];
+            short[] sarrData=new short[iSize];
             if (GetShortArray(txt_DeviceDataRandom, ref sarrData) == false)
             {
                 return;
@@ -230,7 +230,7 @@ namespace Sample_References
             }
             // Sized from the block size box, for the same reason as in the random read: only
             // element 0 is passed.
-            sarrData = new short[(iSize - 1 + 1)];
+            sarrData = new short[iSize];
             if (GetIntValue(txt_RetryCount, ref iRetryCount) == false)
             {
                 return;
@@ -263,7 +263,7 @@ namespace Sample_References
             txt_ReturnCode.Text = string.Format("0x{0:x8} [HEX]", iRetCode);
             if (iRetCode == 0)
             {
-                strData = new string[(iSize - 1 + 1)];
+                strData = new string[iSize];
                 for (i = 0; i <= iSize - 1; i++)
                 {
                     strData[i] = sarrData[i].ToString();
@@ -286,7 +286,7 @@ namespace Sample_References
             }
             // As in the random write, unused trailing elements stay zero and are sent with the
             // rest.
-            short[] sarrData= new short[(iSize - 1 + 1)];
+            short[] sarrData= new short[iSize];
             if (GetShortArray(txt_DeviceDataBlock, ref sarrData) == false)
             {
                 return;
@@ -435,7 +435,7 @@ namespace Sample_References
 	        }
 	        // int array here, so values are shown as 32-bit numbers rather than the 16-bit ones of
 	        // ReadDeviceRandom2.
-	        iarrData= new int[(iSize - 1 + 1)];
+	        iarrData= new int[iSize];
 	        if (GetIntValue(txt_RetryCount, ref iRetryCount) == false)
 	        {
 		        return;
@@ -467,7 +467,7 @@ namespace Sample_References
 	        txt_ReturnCode.Text = string.Format("0x{0:x8} [HEX]", iRetCode);
 	        if (iRetCode == 0)
 	        {
-                strData = new string[(iSize - 1 + 1)];
+                strData = new string[iSize];
 		        for (i = 0; i <= iSize - 1; i++)
 		        {
 			        strData[i] = iarrData[i].ToString();
@@ -489,7 +489,7 @@ namespace Sample_References
 	        {
 		        return;
 	        }
-	        iarrData= new int[(iSize - 1 + 1)];
+	        iarrData= new int[iSize];
 	        // The data lines are parsed as int, so values beyond the short range pass this check
 	        // and go to WriteDeviceRandom as they are.
 	        if (GetIntArray(txt_DeviceDataRandom, ref iarrData) == false)
@@ -541,7 +541,7 @@ namespace Sample_References
 	        {
 		        return;
 	        }
-	        iarrData= new int[(iSize - 1 + 1)];
+	        iarrData= new int[iSize];
 	        if (GetIntValue(txt_RetryCount, ref iRetryCount) == false)
 	        {
 		        return;
@@ -573,7 +573,7 @@ namespace Sample_References
             txt_ReturnCode.Text = string.Format("0x{0:x8} [HEX]", iRetCode);
 	        if (iRetCode == 0)
 	        {
-                strData = new string[(iSize - 1 + 1)];
+                strData = new string[iSize];
 		        for (i=0; i<=iSize - 1; i++)
 		        {
 			        strData[i] = iarrData[i].ToString();
@@ -595,7 +595,7 @@ namespace Sample_References
 	        {
 		        return;
 	        }
-	        iarrData= new int[(iSize - 1 + 1)];
+	        iarrData= new int[iSize];
 	        // Parsed as int, as in the random write. Fewer lines than iSize leaves trailing zeros
 	        // in the written block.
 	        if (GetIntArray(txt_DeviceDataBlock, ref iarrData) == false)
@@ -688,7 +688,7 @@ namespace Sample_References
             iSize = 1;
             ClearDisplay();
             sDeviceName = string.Join("\n", txt_DeviceNameSet.Lines);
-            short[] sarrData = new short[(iSize - 1 + 1)];
+            short[] sarrData = new short[iSize];
             if (GetShortArray(txt_DeviceDataSet, ref sarrData) == false)
             {
                 return;
@@ -780,7 +780,7 @@ namespace Sample_References
             ClearDisplay();
             sDeviceName = string.Join("\n", txt_DeviceNameSet.Lines);
             // The data is parsed as int, so only a line outside the int range is refused.
-            int[] iarrData = new int[(iSize - 1 + 1)];
+            int[] iarrData = new int[iSize];
             if (GetIntArray(txt_DeviceDataSet, ref iarrData) == false)
             {
                 return;
@@ -1036,7 +1036,7 @@ namespace Sample_References
             }
             // The buffer size sets both the count requested and the array length, so a size of 4
             // reads four values into elements 0 to 3.
-            short[] sarrData = new short[(iBufferSize - 1 + 1)];
+            short[] sarrData = new short[iBufferSize];
             if (GetIntValue(txt_RetryCount, ref iRetryCount) == false)
             {
                 return;
@@ -1071,7 +1071,7 @@ namespace Sample_References
             if (iRetCode == 0)
             {
                 // Show display data.
-                strData = new string[(iBufferSize - 1 + 1)];
+                strData = new string[iBufferSize];
                 for (i = 0; i <= iBufferSize - 1; i++)
                 {
                     strData[i] = sarrData[i].ToString();
@@ -1100,8 +1100,8 @@ namespace Sample_References
             {
                 return;
             }
-            short[] sarrData = new short[(iBufferSize - 1 + 1)];
-            sarrData = new short[(iBufferSize - 1 + 1)];
+            short[] sarrData = new short[iBufferSize];
+            sarrData = new short[iBufferSize];
             // Data lines fill the buffer array from element 0. Any elements beyond the last line
             // are written as zero.
             if (GetShortArray(txt_BufferData, ref sarrData) == false)
