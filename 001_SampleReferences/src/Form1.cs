@@ -1101,7 +1101,6 @@ namespace Sample_References
                 return;
             }
             short[] sarrData = new short[iBufferSize];
-            sarrData = new short[iBufferSize];
             // Data lines fill the buffer array from element 0. Any elements beyond the last line
             // are written as zero.
             if (GetShortArray(txt_BufferData, ref sarrData) == false)
