@@ -154,8 +154,7 @@ namespace MELVIRIX.Component
         {
             get
             {
-                int iValue = m_lActLogicalStationNumber;
-                return iValue;
+                return m_lActLogicalStationNumber;
             }
             set
             {
@@ -168,8 +167,7 @@ namespace MELVIRIX.Component
         {
             get
             {
-                string szValue = m_szActPassword;
-                return szValue;
+                return m_szActPassword;
             }
             set
             {
@@ -2472,8 +2470,7 @@ namespace MELVIRIX.Component
                 }
 
                 //1項の時にはデータ型を判定
-                int iDataType2 = MLabelInfo.iDataType;
-                switch (iDataType2)
+                switch (MLabelInfo.iDataType)
                     {
                         case LABELDATATYPE_WORD:
                         case LABELDATATYPE_DWORD:
@@ -2554,8 +2551,7 @@ namespace MELVIRIX.Component
                 }
 
                 //1項の時にはデータ型を判定
-                int iDataType2 = iDataType;
-                switch (iDataType2)
+                switch (iDataType)
                     {
                         case LABELDATATYPE_WORD:
                         case LABELDATATYPE_DWORD:
