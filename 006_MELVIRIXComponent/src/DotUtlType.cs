@@ -1780,11 +1780,8 @@ namespace MELVIRIX.Component
             int[] iDataArray;
             int[] ipDataType;
 
-            Exception ex;
-
             ipDataType = null;
             iDataArray = null;
-            ex = null;
 
             // ラベル更新時間が変わっていればキャッシュをクリアしてから置き換える
             iRet = LocalCheckLabelUpdate();
@@ -1816,10 +1813,8 @@ namespace MELVIRIX.Component
                     // arrays for GetLabelInfo can be sized.
                     iRet = m_pMXLabelInfo.GetLabelInfoCount(szLabel, m_lActLogicalStationNumber, out iLabelCount, out iLabelType, out iDataType, out iLabelError);
                 }
-                catch (Exception excep)
+                catch (Exception ex)
                 {
-                    ex = excep;
-
                     throw new Exception(ex.ToString());
                 }
 
@@ -1886,10 +1881,8 @@ namespace MELVIRIX.Component
                 {
                     iRet = m_pMXLabelInfo.GetLabelInfo(szLabel, m_lActLogicalStationNumber, ref iLabelCount, out szLabelName, out szDeviceName, out iDataArray[0], out ipDataType[0], out iLabelError);
                 }
-                catch (Exception excep)
+                catch (Exception ex)
                 {
-                    ex = excep;
-
                     throw new Exception(ex.ToString());
                 }
 
@@ -1993,10 +1986,8 @@ namespace MELVIRIX.Component
             int[] iDataArray;
             int[] ipDataType;
 
-            Exception ex;
             ipDataType = null;
             iDataArray = null;
-            ex = null;
 
             iRet = 0;
             iLabelError = 0;
@@ -2039,10 +2030,8 @@ namespace MELVIRIX.Component
                 {
                     iRet = m_pMXLabelInfo.GetLabelInfoCount(szLabel, m_lActLogicalStationNumber, out iLabelCount, out iLabelType, out iDataType, out iLabelError);
                 }
-                catch (Exception excep)
+                catch (Exception ex)
                 {
-                    ex = excep;
-
                     throw new Exception(ex.ToString());
                 }
 
@@ -2100,10 +2089,8 @@ namespace MELVIRIX.Component
                 {
                     iRet = m_pMXLabelInfo.GetLabelInfo(szLabel, m_lActLogicalStationNumber, ref iLabelCount, out szLabelName, out szDeviceName, out iDataArray[0], out ipDataType[0], out iLabelError);
                 }
-                catch (Exception excep)
+                catch (Exception ex)
                 {
-                    ex = excep;
-
                     throw new Exception(ex.ToString());
                 }
 
@@ -2205,10 +2192,8 @@ namespace MELVIRIX.Component
             int[] iDataArray;
             int[] ipDataType;
 
-            Exception ex;
             ipDataType = null;
             iDataArray = null;
-            ex = null;
 
             iRet = 0;
 
@@ -2254,10 +2239,8 @@ namespace MELVIRIX.Component
                     {
                         iRet = m_pMXLabelInfo.GetLabelInfoCount(arrLabelList[i], m_lActLogicalStationNumber, out iLabelCount, out iLabelType, out iDataType, out iLabelError);
                     }
-                    catch (Exception excep)
+                    catch (Exception ex)
                     {
-                        ex = excep;
-
                         throw new Exception(ex.ToString());
                     }
 
@@ -2309,10 +2292,8 @@ namespace MELVIRIX.Component
                     {
                         iRet = m_pMXLabelInfo.GetLabelInfo(arrLabelList[i], m_lActLogicalStationNumber, ref iLabelCount, out szLabelName, out szDeviceName, out iDataArray[0], out ipDataType[0], out iLabelError);
                     }
-                    catch (Exception excep)
+                    catch (Exception ex)
                     {
-                        ex = excep;
-
                         throw new Exception(ex.ToString());
                     }
 
@@ -2446,11 +2427,8 @@ namespace MELVIRIX.Component
             int[] iDataArray;
             int[] ipDataType;
 
-            Exception ex;
-
             ipDataType = null;
             iDataArray = null;
-            ex = null;
             // ラベル更新時間が変わっていればキャッシュをクリアしてから置き換える
             iRet = LocalCheckLabelUpdate();
             if (0 != iRet) {
@@ -2495,10 +2473,8 @@ namespace MELVIRIX.Component
                 {
                     iRet = m_pMXLabelInfo.GetLabelInfoCount(szLabel, m_lActLogicalStationNumber, out iLabelCount, out iLabelType, out iDataType, out iLabelError);
                 }
-                catch (Exception excep)
+                catch (Exception ex)
                 {
-                    ex = excep;
-
                     throw new Exception(ex.ToString());
                 }
 
@@ -2573,10 +2549,8 @@ namespace MELVIRIX.Component
                 {
                     iRet = m_pMXLabelInfo.GetLabelInfo(szLabel, m_lActLogicalStationNumber, ref iLabelCount, out szLabelName, out szDeviceName, out iDataArray[0], out ipDataType[0], out iLabelError);
                 }
-                catch (Exception excep)
+                catch (Exception ex)
                 {
-                    ex = excep;
-
                     throw new Exception(ex.ToString());
                 }
 
