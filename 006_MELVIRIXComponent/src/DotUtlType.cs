@@ -1777,11 +1777,11 @@ namespace MELVIRIX.Component
             iLabelError = 0;
 
             LabelSep = null;
-            int[] iDataArray;
-            int[] ipDataType;
+            int[] iDataTypeArray;
+            int[] iDataSizeArray;
 
-            ipDataType = null;
-            iDataArray = null;
+            iDataSizeArray = null;
+            iDataTypeArray = null;
 
             // ラベル更新時間が変わっていればキャッシュをクリアしてから置き換える
             iRet = LocalCheckLabelUpdate();
@@ -1873,13 +1873,13 @@ namespace MELVIRIX.Component
 
                 // Arrays sized from the reported count; a count of 0 gives empty arrays, and
                 // indexing element 0 for the out argument then throws.
-                ipDataType = new int[iLabelCount];
-                iDataArray = new int[iLabelCount];
+                iDataSizeArray = new int[iLabelCount];
+                iDataTypeArray = new int[iLabelCount];
 
                 //ラベル名称からラベル情報を取得
                 try
                 {
-                    iRet = m_pMXLabelInfo.GetLabelInfo(szLabel, m_lActLogicalStationNumber, ref iLabelCount, out szLabelName, out szDeviceName, out iDataArray[0], out ipDataType[0], out iLabelError);
+                    iRet = m_pMXLabelInfo.GetLabelInfo(szLabel, m_lActLogicalStationNumber, ref iLabelCount, out szLabelName, out szDeviceName, out iDataTypeArray[0], out iDataSizeArray[0], out iLabelError);
                 }
                 catch (Exception ex)
                 {
@@ -1983,11 +1983,11 @@ namespace MELVIRIX.Component
             string szLabelName, szDeviceName;
             int iLabelCount;
 
-            int[] iDataArray;
-            int[] ipDataType;
+            int[] iDataTypeArray;
+            int[] iDataSizeArray;
 
-            ipDataType = null;
-            iDataArray = null;
+            iDataSizeArray = null;
+            iDataTypeArray = null;
 
             iRet = 0;
             iLabelError = 0;
@@ -2081,13 +2081,13 @@ namespace MELVIRIX.Component
                 }
 
 
-                ipDataType = new int[iLabelCount];
-                iDataArray = new int[iLabelCount];
+                iDataSizeArray = new int[iLabelCount];
+                iDataTypeArray = new int[iLabelCount];
 
                 //ラベル名称からラベル情報を取得
                 try
                 {
-                    iRet = m_pMXLabelInfo.GetLabelInfo(szLabel, m_lActLogicalStationNumber, ref iLabelCount, out szLabelName, out szDeviceName, out iDataArray[0], out ipDataType[0], out iLabelError);
+                    iRet = m_pMXLabelInfo.GetLabelInfo(szLabel, m_lActLogicalStationNumber, ref iLabelCount, out szLabelName, out szDeviceName, out iDataTypeArray[0], out iDataSizeArray[0], out iLabelError);
                 }
                 catch (Exception ex)
                 {
@@ -2187,17 +2187,17 @@ namespace MELVIRIX.Component
             int iLabelCount, iAllCount;
             st_LabelChangeResult MLabelInfo;
             string szDeviceName, szLabelName, szLabelNameList;
-            string[] LabelSep;
+            string[] DevSep;
 
-            int[] iDataArray;
-            int[] ipDataType;
+            int[] iDataTypeArray;
+            int[] iDataSizeArray;
 
-            ipDataType = null;
-            iDataArray = null;
+            iDataSizeArray = null;
+            iDataTypeArray = null;
 
             iRet = 0;
 
-            LabelSep = null;
+            DevSep = null;
             int i;
 
             iDataType = 0;
@@ -2284,13 +2284,13 @@ namespace MELVIRIX.Component
                     }
 
 
-                    ipDataType = new int[iLabelCount];
-                    iDataArray = new int[iLabelCount];
+                    iDataSizeArray = new int[iLabelCount];
+                    iDataTypeArray = new int[iLabelCount];
 
                     //ラベル名称からラベル情報を取得
                     try
                     {
-                        iRet = m_pMXLabelInfo.GetLabelInfo(arrLabelList[i], m_lActLogicalStationNumber, ref iLabelCount, out szLabelName, out szDeviceName, out iDataArray[0], out ipDataType[0], out iLabelError);
+                        iRet = m_pMXLabelInfo.GetLabelInfo(arrLabelList[i], m_lActLogicalStationNumber, ref iLabelCount, out szLabelName, out szDeviceName, out iDataTypeArray[0], out iDataSizeArray[0], out iLabelError);
                     }
                     catch (Exception ex)
                     {
@@ -2347,7 +2347,7 @@ namespace MELVIRIX.Component
 
                 }
 
-                LabelSep = szDeviceName.Split(m_strSepString, StringSplitOptions.RemoveEmptyEntries);
+                DevSep = szDeviceName.Split(m_strSepString, StringSplitOptions.RemoveEmptyEntries);
 
 
                 // Takes exactly iLabelCount devices from the split list; the device string must
@@ -2356,7 +2356,7 @@ namespace MELVIRIX.Component
                 {
 
                     // szDevice is appended to, not reset, so callers must pass an empty string in.
-                    szDevice = szDevice + LabelSep[j] + "\n";
+                    szDevice = szDevice + DevSep[j] + "\n";
 
                 }
 
@@ -2424,11 +2424,11 @@ namespace MELVIRIX.Component
             iLabelError = 0;
 
             LabelSep = null;
-            int[] iDataArray;
-            int[] ipDataType;
+            int[] iDataTypeArray;
+            int[] iDataSizeArray;
 
-            ipDataType = null;
-            iDataArray = null;
+            iDataSizeArray = null;
+            iDataTypeArray = null;
             // ラベル更新時間が変わっていればキャッシュをクリアしてから置き換える
             iRet = LocalCheckLabelUpdate();
             if (0 != iRet) {
@@ -2541,13 +2541,13 @@ namespace MELVIRIX.Component
 
                 }
 
-                ipDataType = new int[iLabelCount];
-                iDataArray = new int[iLabelCount];
+                iDataSizeArray = new int[iLabelCount];
+                iDataTypeArray = new int[iLabelCount];
 
                 //ラベル名称からラベル情報を取得
                 try
                 {
-                    iRet = m_pMXLabelInfo.GetLabelInfo(szLabel, m_lActLogicalStationNumber, ref iLabelCount, out szLabelName, out szDeviceName, out iDataArray[0], out ipDataType[0], out iLabelError);
+                    iRet = m_pMXLabelInfo.GetLabelInfo(szLabel, m_lActLogicalStationNumber, ref iLabelCount, out szLabelName, out szDeviceName, out iDataTypeArray[0], out iDataSizeArray[0], out iLabelError);
                 }
                 catch (Exception ex)
                 {
