@@ -1656,7 +1656,7 @@ namespace MELVIRIX.Component
             }
         }
 
-        protected void raise_OnDeviceStatus(Object value0, DeviceStatusEventArgs value1)
+        protected void raise_OnDeviceStatus(Object sender, DeviceStatusEventArgs e)
         {
             DeviceStatusEventHandler DeviceStatusEvent = null;
             // The delegate is copied to a local first so an unsubscribe on another thread between
@@ -1664,16 +1664,16 @@ namespace MELVIRIX.Component
             DeviceStatusEvent = m_evDeviceStatus;
             if (DeviceStatusEvent != null)
             {
-                DeviceStatusEvent(value0, value1);
+                DeviceStatusEvent(sender, e);
             }
         }
 
         // @brief   イベント監視有効時における、デバイスイベントの処理確認
         //
-        // @param   SetDevice  変化したデバイス名称
+        // @param   szChangedDevice  変化したデバイス名称
         // @param   lplData    変化したデバイスの値
         // @param   lplRet     リターンコード
-        private void CheckDeviceStatusEvent(string SetDevice, int lplData, int lplRet)
+        private void CheckDeviceStatusEvent(string szChangedDevice, int lplData, int lplRet)
         {
             DeviceStatusEventArgs eo = null;
 
@@ -1706,7 +1706,7 @@ namespace MELVIRIX.Component
                 szLabel = m_stLabel[i].szLabel;
 
                 //変化デバイスの一致 / デバイス値の一致
-                if (m_stLabel[i].szDevice == SetDevice && m_stLabel[i].iValue == lplData) {
+                if (m_stLabel[i].szDevice == szChangedDevice && m_stLabel[i].iValue == lplData) {
                     // The same event-args object is reused for every matching entry, so a handler
                     // that keeps a reference sees it overwritten by later matches.
                     eo.szDevice = szLabel;
@@ -1722,7 +1722,7 @@ namespace MELVIRIX.Component
 
             //メンバーになかった場合、従来どおり。
             if (0 == j) {
-                eo.szDevice = SetDevice;
+                eo.szDevice = szChangedDevice;
                 eo.lData = lplData;
                 eo.lReturnCode = lplRet;
 
