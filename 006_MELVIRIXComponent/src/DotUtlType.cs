@@ -154,8 +154,7 @@ namespace MELVIRIX.Component
         {
             get
             {
-                int iValue = m_lActLogicalStationNumber;
-                return iValue;
+                return m_lActLogicalStationNumber;
             }
             set
             {
@@ -168,8 +167,7 @@ namespace MELVIRIX.Component
         {
             get
             {
-                string szValue = m_szActPassword;
-                return szValue;
+                return m_szActPassword;
             }
             set
             {
@@ -1658,7 +1656,7 @@ namespace MELVIRIX.Component
             }
         }
 
-        protected void raise_OnDeviceStatus(Object value0, DeviceStatusEventArgs value1)
+        protected void raise_OnDeviceStatus(Object sender, DeviceStatusEventArgs e)
         {
             DeviceStatusEventHandler DeviceStatusEvent = null;
             // The delegate is copied to a local first so an unsubscribe on another thread between
@@ -1666,16 +1664,16 @@ namespace MELVIRIX.Component
             DeviceStatusEvent = m_evDeviceStatus;
             if (DeviceStatusEvent != null)
             {
-                DeviceStatusEvent(value0, value1);
+                DeviceStatusEvent(sender, e);
             }
         }
 
         // @brief   イベント監視有効時における、デバイスイベントの処理確認
         //
-        // @param   SetDevice  変化したデバイス名称
+        // @param   szChangedDevice  変化したデバイス名称
         // @param   lplData    変化したデバイスの値
         // @param   lplRet     リターンコード
-        private void CheckDeviceStatusEvent(string SetDevice, int lplData, int lplRet)
+        private void CheckDeviceStatusEvent(string szChangedDevice, int lplData, int lplRet)
         {
             DeviceStatusEventArgs eo = null;
 
@@ -1708,7 +1706,7 @@ namespace MELVIRIX.Component
                 szLabel = m_stLabel[i].szLabel;
 
                 //変化デバイスの一致 / デバイス値の一致
-                if (m_stLabel[i].szDevice == SetDevice && m_stLabel[i].iValue == lplData) {
+                if (m_stLabel[i].szDevice == szChangedDevice && m_stLabel[i].iValue == lplData) {
                     // The same event-args object is reused for every matching entry, so a handler
                     // that keeps a reference sees it overwritten by later matches.
                     eo.szDevice = szLabel;
@@ -1724,7 +1722,7 @@ namespace MELVIRIX.Component
 
             //メンバーになかった場合、従来どおり。
             if (0 == j) {
-                eo.szDevice = SetDevice;
+                eo.szDevice = szChangedDevice;
                 eo.lData = lplData;
                 eo.lReturnCode = lplRet;
 
@@ -1779,14 +1777,11 @@ namespace MELVIRIX.Component
             iLabelError = 0;
 
             LabelSep = null;
-            int[] iDataArray;
-            int[] ipDataType;
+            int[] iDataTypeArray;
+            int[] iDataSizeArray;
 
-            Exception ex;
-
-            ipDataType = null;
-            iDataArray = null;
-            ex = null;
+            iDataSizeArray = null;
+            iDataTypeArray = null;
 
             // ラベル更新時間が変わっていればキャッシュをクリアしてから置き換える
             iRet = LocalCheckLabelUpdate();
@@ -1818,10 +1813,8 @@ namespace MELVIRIX.Component
                     // arrays for GetLabelInfo can be sized.
                     iRet = m_pMXLabelInfo.GetLabelInfoCount(szLabel, m_lActLogicalStationNumber, out iLabelCount, out iLabelType, out iDataType, out iLabelError);
                 }
-                catch (Exception excep)
+                catch (Exception ex)
                 {
-                    ex = excep;
-
                     throw new Exception(ex.ToString());
                 }
 
@@ -1880,18 +1873,16 @@ namespace MELVIRIX.Component
 
                 // Arrays sized from the reported count; a count of 0 gives empty arrays, and
                 // indexing element 0 for the out argument then throws.
-                ipDataType = new int[iLabelCount];
-                iDataArray = new int[iLabelCount];
+                iDataSizeArray = new int[iLabelCount];
+                iDataTypeArray = new int[iLabelCount];
 
                 //ラベル名称からラベル情報を取得
                 try
                 {
-                    iRet = m_pMXLabelInfo.GetLabelInfo(szLabel, m_lActLogicalStationNumber, ref iLabelCount, out szLabelName, out szDeviceName, out iDataArray[0], out ipDataType[0], out iLabelError);
+                    iRet = m_pMXLabelInfo.GetLabelInfo(szLabel, m_lActLogicalStationNumber, ref iLabelCount, out szLabelName, out szDeviceName, out iDataTypeArray[0], out iDataSizeArray[0], out iLabelError);
                 }
-                catch (Exception excep)
+                catch (Exception ex)
                 {
-                    ex = excep;
-
                     throw new Exception(ex.ToString());
                 }
 
@@ -1992,13 +1983,11 @@ namespace MELVIRIX.Component
             string szLabelName, szDeviceName;
             int iLabelCount;
 
-            int[] iDataArray;
-            int[] ipDataType;
+            int[] iDataTypeArray;
+            int[] iDataSizeArray;
 
-            Exception ex;
-            ipDataType = null;
-            iDataArray = null;
-            ex = null;
+            iDataSizeArray = null;
+            iDataTypeArray = null;
 
             iRet = 0;
             iLabelError = 0;
@@ -2041,10 +2030,8 @@ namespace MELVIRIX.Component
                 {
                     iRet = m_pMXLabelInfo.GetLabelInfoCount(szLabel, m_lActLogicalStationNumber, out iLabelCount, out iLabelType, out iDataType, out iLabelError);
                 }
-                catch (Exception excep)
+                catch (Exception ex)
                 {
-                    ex = excep;
-
                     throw new Exception(ex.ToString());
                 }
 
@@ -2094,18 +2081,16 @@ namespace MELVIRIX.Component
                 }
 
 
-                ipDataType = new int[iLabelCount];
-                iDataArray = new int[iLabelCount];
+                iDataSizeArray = new int[iLabelCount];
+                iDataTypeArray = new int[iLabelCount];
 
                 //ラベル名称からラベル情報を取得
                 try
                 {
-                    iRet = m_pMXLabelInfo.GetLabelInfo(szLabel, m_lActLogicalStationNumber, ref iLabelCount, out szLabelName, out szDeviceName, out iDataArray[0], out ipDataType[0], out iLabelError);
+                    iRet = m_pMXLabelInfo.GetLabelInfo(szLabel, m_lActLogicalStationNumber, ref iLabelCount, out szLabelName, out szDeviceName, out iDataTypeArray[0], out iDataSizeArray[0], out iLabelError);
                 }
-                catch (Exception excep)
+                catch (Exception ex)
                 {
-                    ex = excep;
-
                     throw new Exception(ex.ToString());
                 }
 
@@ -2202,19 +2187,17 @@ namespace MELVIRIX.Component
             int iLabelCount, iAllCount;
             st_LabelChangeResult MLabelInfo;
             string szDeviceName, szLabelName, szLabelNameList;
-            string[] LabelSep;
+            string[] DevSep;
 
-            int[] iDataArray;
-            int[] ipDataType;
+            int[] iDataTypeArray;
+            int[] iDataSizeArray;
 
-            Exception ex;
-            ipDataType = null;
-            iDataArray = null;
-            ex = null;
+            iDataSizeArray = null;
+            iDataTypeArray = null;
 
             iRet = 0;
 
-            LabelSep = null;
+            DevSep = null;
             int i;
 
             iDataType = 0;
@@ -2256,10 +2239,8 @@ namespace MELVIRIX.Component
                     {
                         iRet = m_pMXLabelInfo.GetLabelInfoCount(arrLabelList[i], m_lActLogicalStationNumber, out iLabelCount, out iLabelType, out iDataType, out iLabelError);
                     }
-                    catch (Exception excep)
+                    catch (Exception ex)
                     {
-                        ex = excep;
-
                         throw new Exception(ex.ToString());
                     }
 
@@ -2303,18 +2284,16 @@ namespace MELVIRIX.Component
                     }
 
 
-                    ipDataType = new int[iLabelCount];
-                    iDataArray = new int[iLabelCount];
+                    iDataSizeArray = new int[iLabelCount];
+                    iDataTypeArray = new int[iLabelCount];
 
                     //ラベル名称からラベル情報を取得
                     try
                     {
-                        iRet = m_pMXLabelInfo.GetLabelInfo(arrLabelList[i], m_lActLogicalStationNumber, ref iLabelCount, out szLabelName, out szDeviceName, out iDataArray[0], out ipDataType[0], out iLabelError);
+                        iRet = m_pMXLabelInfo.GetLabelInfo(arrLabelList[i], m_lActLogicalStationNumber, ref iLabelCount, out szLabelName, out szDeviceName, out iDataTypeArray[0], out iDataSizeArray[0], out iLabelError);
                     }
-                    catch (Exception excep)
+                    catch (Exception ex)
                     {
-                        ex = excep;
-
                         throw new Exception(ex.ToString());
                     }
 
@@ -2368,7 +2347,7 @@ namespace MELVIRIX.Component
 
                 }
 
-                LabelSep = szDeviceName.Split(m_strSepString, StringSplitOptions.RemoveEmptyEntries);
+                DevSep = szDeviceName.Split(m_strSepString, StringSplitOptions.RemoveEmptyEntries);
 
 
                 // Takes exactly iLabelCount devices from the split list; the device string must
@@ -2377,7 +2356,7 @@ namespace MELVIRIX.Component
                 {
 
                     // szDevice is appended to, not reset, so callers must pass an empty string in.
-                    szDevice = szDevice + LabelSep[j] + "\n";
+                    szDevice = szDevice + DevSep[j] + "\n";
 
                 }
 
@@ -2445,14 +2424,11 @@ namespace MELVIRIX.Component
             iLabelError = 0;
 
             LabelSep = null;
-            int[] iDataArray;
-            int[] ipDataType;
+            int[] iDataTypeArray;
+            int[] iDataSizeArray;
 
-            Exception ex;
-
-            ipDataType = null;
-            iDataArray = null;
-            ex = null;
+            iDataSizeArray = null;
+            iDataTypeArray = null;
             // ラベル更新時間が変わっていればキャッシュをクリアしてから置き換える
             iRet = LocalCheckLabelUpdate();
             if (0 != iRet) {
@@ -2472,8 +2448,7 @@ namespace MELVIRIX.Component
                 }
 
                 //1項の時にはデータ型を判定
-                int iDataType2 = MLabelInfo.iDataType;
-                switch (iDataType2)
+                switch (MLabelInfo.iDataType)
                     {
                         case LABELDATATYPE_WORD:
                         case LABELDATATYPE_DWORD:
@@ -2498,10 +2473,8 @@ namespace MELVIRIX.Component
                 {
                     iRet = m_pMXLabelInfo.GetLabelInfoCount(szLabel, m_lActLogicalStationNumber, out iLabelCount, out iLabelType, out iDataType, out iLabelError);
                 }
-                catch (Exception excep)
+                catch (Exception ex)
                 {
-                    ex = excep;
-
                     throw new Exception(ex.ToString());
                 }
 
@@ -2554,8 +2527,7 @@ namespace MELVIRIX.Component
                 }
 
                 //1項の時にはデータ型を判定
-                int iDataType2 = iDataType;
-                switch (iDataType2)
+                switch (iDataType)
                     {
                         case LABELDATATYPE_WORD:
                         case LABELDATATYPE_DWORD:
@@ -2569,18 +2541,16 @@ namespace MELVIRIX.Component
 
                 }
 
-                ipDataType = new int[iLabelCount];
-                iDataArray = new int[iLabelCount];
+                iDataSizeArray = new int[iLabelCount];
+                iDataTypeArray = new int[iLabelCount];
 
                 //ラベル名称からラベル情報を取得
                 try
                 {
-                    iRet = m_pMXLabelInfo.GetLabelInfo(szLabel, m_lActLogicalStationNumber, ref iLabelCount, out szLabelName, out szDeviceName, out iDataArray[0], out ipDataType[0], out iLabelError);
+                    iRet = m_pMXLabelInfo.GetLabelInfo(szLabel, m_lActLogicalStationNumber, ref iLabelCount, out szLabelName, out szDeviceName, out iDataTypeArray[0], out iDataSizeArray[0], out iLabelError);
                 }
-                catch (Exception excep)
+                catch (Exception ex)
                 {
-                    ex = excep;
-
                     throw new Exception(ex.ToString());
                 }
 
