@@ -102,7 +102,7 @@ namespace Tests
         static unsafe int Compare(byte[] x, byte[] y)
         {
             fixed (byte* a = x, b = y)
-                return Module1.bgw((NativeVersion*)a, (NativeVersion*)b);
+                return Module1.CompareVersions((NativeVersion*)a, (NativeVersion*)b);
         }
 
         [Fact]
@@ -122,7 +122,7 @@ namespace Tests
             foreach (var c in new[] { (V(1, 0, 0, 0), true), (V(2, 0, 0, 0), true), (V(1, 5, 0, 0), true),
                                       (V(0, 9, 9, 9), false), (V(2, 0, 0, 1), false) })
                 fixed (byte* h = c.Item1, lo = min, hi = max)
-                    Assert.Equal(c.Item2, Module1.bgx((NativeVersion*)h, (NativeVersion*)lo, (NativeVersion*)hi));
+                    Assert.Equal(c.Item2, Module1.VersionInRange((NativeVersion*)h, (NativeVersion*)lo, (NativeVersion*)hi));
         }
 
         [Fact]
@@ -131,10 +131,10 @@ namespace Tests
             byte[] x = V(1, -1, 3, 4), y = V(1, 7, 3, 4), z = V(1, -1, 3, 4);
             fixed (byte* a = x, b = y, c = z)
             {
-                Assert.True(Module1.bgs((NativeVersion*)a, (NativeVersion*)c));
-                Assert.False(Module1.bnj((NativeVersion*)a, (NativeVersion*)c));
-                Assert.False(Module1.bgs((NativeVersion*)a, (NativeVersion*)b));
-                Assert.True(Module1.bnj((NativeVersion*)a, (NativeVersion*)b));
+                Assert.True(Module1.VersionEquals((NativeVersion*)a, (NativeVersion*)c));
+                Assert.False(Module1.VersionNotEquals((NativeVersion*)a, (NativeVersion*)c));
+                Assert.False(Module1.VersionEquals((NativeVersion*)a, (NativeVersion*)b));
+                Assert.True(Module1.VersionNotEquals((NativeVersion*)a, (NativeVersion*)b));
             }
         }
 

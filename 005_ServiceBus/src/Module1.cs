@@ -6,7 +6,7 @@ using System.Security;
 using Mileria.ZALDETIX.Standard;
 using msclr.interop;
 internal partial class Module1 {
-    internal static unsafe void bgr(global::Mileria.ZALDETIX.AppEnvironment.Native.Version *h, int major, int minor, int build, int division) {
+    internal static unsafe void SetVersion(global::Mileria.ZALDETIX.AppEnvironment.Native.Version *h, int major, int minor, int build, int division) {
         *(((int *) ((nint)h + 5))) = major;
         *(((int *) ((nint)h + 9))) = minor;
         *(((int *) ((nint)h + 13))) = build;
@@ -14,10 +14,10 @@ internal partial class Module1 {
     }
     
     [return : MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bgs(global::Mileria.ZALDETIX.AppEnvironment.Native.Version *h, global::Mileria.ZALDETIX.AppEnvironment.Native.Version *rhs) {
+    internal static unsafe bool VersionEquals(global::Mileria.ZALDETIX.AppEnvironment.Native.Version *h, global::Mileria.ZALDETIX.AppEnvironment.Native.Version *rhs) {
         // Equality requires all four fields at offsets 5, 9, 13 and 17 to match exactly. A
-        // negative field counts here, unlike in bgw, so two versions can compare as 0 in bgw yet
-        // be unequal here.
+        // negative field counts here, unlike in CompareVersions, so two versions can compare as 0
+        // in CompareVersions yet be unequal here.
         if(*(((int *) ((nint)h + 5))) == *(((int *) ((nint)rhs + 5))) && *(((int *) ((nint)h + 9))) == *(((int *) ((nint)rhs + 9))) && *(((int *) ((nint)h + 13))) == *(((int *) ((nint)rhs + 13))) && *(((int *) ((nint)h + 17))) == *(((int *) ((nint)rhs + 17)))) {
             return true;
         }
@@ -28,7 +28,7 @@ internal partial class Module1 {
     /// Three-way compare of two versions, field by field in the order major, minor, build,
     /// division. Returns -1, 0 or 1 at the first field that differs.
     /// </summary>
-    internal static unsafe int bgw(global::Mileria.ZALDETIX.AppEnvironment.Native.Version *h, global::Mileria.ZALDETIX.AppEnvironment.Native.Version *rhs) {
+    internal static unsafe int CompareVersions(global::Mileria.ZALDETIX.AppEnvironment.Native.Version *h, global::Mileria.ZALDETIX.AppEnvironment.Native.Version *rhs) {
         int major = *(((int *) ((nint)h + 5)));
         if(0 <= major && 0 <= *(((int *) ((nint)rhs + 5)))) {
             int rhsMajor = *(((int *) ((nint)rhs + 5)));
@@ -74,17 +74,17 @@ internal partial class Module1 {
     }
     
     /// <summary>
-    /// True when h lies in the inclusive range [minv, maxv]. The wildcard rule of bgw applies to
-    /// both bounds.
+    /// True when h lies in the inclusive range [minv, maxv]. The wildcard rule of CompareVersions
+    /// applies to both bounds.
     /// </summary>
     [return : MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bgx(global::Mileria.ZALDETIX.AppEnvironment.Native.Version *h, global::Mileria.ZALDETIX.AppEnvironment.Native.Version *minv, global::Mileria.ZALDETIX.AppEnvironment.Native.Version *maxv) {
+    internal static unsafe bool VersionInRange(global::Mileria.ZALDETIX.AppEnvironment.Native.Version *h, global::Mileria.ZALDETIX.AppEnvironment.Native.Version *minv, global::Mileria.ZALDETIX.AppEnvironment.Native.Version *maxv) {
         // Below the lower bound is checked first. The upper bound is not consulted in that case.
-        if((int)(bgw(h, minv)) < 0) {
+        if((int)(CompareVersions(h, minv)) < 0) {
             return false;
         }
         // Equal to maxv still counts as inside, so the upper bound is inclusive.
-        if((int)(bgw(h, maxv)) <= 0) {
+        if((int)(CompareVersions(h, maxv)) <= 0) {
             return true;
         }
         return false;
@@ -492,8 +492,8 @@ internal partial class Module1 {
     }
     
     [return : MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bnj(global::Mileria.ZALDETIX.AppEnvironment.Native.Version *x, global::Mileria.ZALDETIX.AppEnvironment.Native.Version *y) {
-        // This is the negation of bgs: it returns true when any of the four fields differs.
+    internal static unsafe bool VersionNotEquals(global::Mileria.ZALDETIX.AppEnvironment.Native.Version *x, global::Mileria.ZALDETIX.AppEnvironment.Native.Version *y) {
+        // This is the negation of VersionEquals: it returns true when any of the four fields differs.
         if(*(((int *) ((nint)x + 5))) == *(((int *) ((nint)y + 5))) && *(((int *) ((nint)x + 9))) == *(((int *) ((nint)y + 9))) && *(((int *) ((nint)x + 13))) == *(((int *) ((nint)y + 13))) && *(((int *) ((nint)x + 17))) == *(((int *) ((nint)y + 17)))) {
             return false;
         }
