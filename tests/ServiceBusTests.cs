@@ -143,10 +143,10 @@ namespace Tests
         {
             fixed (char* text = "abcdef")
             {
-                Assert.Equal("abc", Module1.biz(text, 3));
-                Assert.Equal("", Module1.biz(text, 0));
+                Assert.Equal("abc", Module1.StringFromBuffer(text, 3));
+                Assert.Equal("", Module1.StringFromBuffer(text, 0));
                 char* p = text;
-                Assert.Throws<ArgumentOutOfRangeException>(() => Module1.biz(p, 2147483648u));
+                Assert.Throws<ArgumentOutOfRangeException>(() => Module1.StringFromBuffer(p, 2147483648u));
             }
         }
     }

@@ -105,42 +105,43 @@ internal partial class Module1 {
     /// Initializes the critical section with spin count 4000. h is returned whether or not
     /// initialization succeeded.
     /// </summary>
-    internal static unsafe global::Mileria.ZALDETIX.Standard.RecursiveMutex *bha(global::Mileria.ZALDETIX.Standard.RecursiveMutex *h) {
+    internal static unsafe global::Mileria.ZALDETIX.Standard.RecursiveMutex *InitializeMutex(global::Mileria.ZALDETIX.Standard.RecursiveMutex *h) {
         if(InitializeCriticalSectionAndSpinCount((global::_RTL_CRITICAL_SECTION *)h, 4000u) == 0) {
             GetLastError();
         }
         return h;
     }
     
-    internal static unsafe void bhb(global::Mileria.ZALDETIX.Standard.RecursiveMutex *h) {
+    internal static unsafe void DeleteMutex(global::Mileria.ZALDETIX.Standard.RecursiveMutex *h) {
         DeleteCriticalSection((global::_RTL_CRITICAL_SECTION *)h);
         return;
     }
     
-    internal static unsafe void bhc(global::Mileria.ZALDETIX.Standard.RecursiveMutex *h) {
+    internal static unsafe void LockMutex(global::Mileria.ZALDETIX.Standard.RecursiveMutex *h) {
         EnterCriticalSection((global::_RTL_CRITICAL_SECTION *)h);
         return;
     }
     
-    internal static unsafe void bhd(global::Mileria.ZALDETIX.Standard.RecursiveMutex *h) {
+    internal static unsafe void UnlockMutex(global::Mileria.ZALDETIX.Standard.RecursiveMutex *h) {
         LeaveCriticalSection((global::_RTL_CRITICAL_SECTION *)h);
         return;
     }
     
     /// <summary>
-    /// Scoped lock: the mutex pointer is stored before entering, so bhf can leave the same section.
-    /// The section is reentrant, so a thread already holding it does not block.
+    /// Scoped lock: the mutex pointer is stored before entering, so LeaveScopedLock can leave the
+    /// same section. The section is reentrant, so a thread already holding it does not block.
     /// </summary>
-    internal static unsafe global::Mileria.ZALDETIX.Standard.RecursiveMutex.ScopedLock *bhe(global::Mileria.ZALDETIX.Standard.RecursiveMutex.ScopedLock *h, global::Mileria.ZALDETIX.Standard.RecursiveMutex *mutex) {
+    internal static unsafe global::Mileria.ZALDETIX.Standard.RecursiveMutex.ScopedLock *EnterScopedLock(global::Mileria.ZALDETIX.Standard.RecursiveMutex.ScopedLock *h, global::Mileria.ZALDETIX.Standard.RecursiveMutex *mutex) {
         *(((global::Mileria.ZALDETIX.Standard.RecursiveMutex **) h)) = mutex;
         EnterCriticalSection((global::_RTL_CRITICAL_SECTION *)mutex);
         return h;
     }
     
     /// <summary>
-    /// Leaves the section recorded by bhe. It must pair with exactly one bhe on the same thread.
+    /// Leaves the section recorded by EnterScopedLock. It must pair with exactly one
+    /// EnterScopedLock on the same thread.
     /// </summary>
-    internal static unsafe void bhf(global::Mileria.ZALDETIX.Standard.RecursiveMutex.ScopedLock *h) {
+    internal static unsafe void LeaveScopedLock(global::Mileria.ZALDETIX.Standard.RecursiveMutex.ScopedLock *h) {
         LeaveCriticalSection((global::_RTL_CRITICAL_SECTION *)(*(((global::Mileria.ZALDETIX.Standard.RecursiveMutex **) h))));
         return;
     }
@@ -239,7 +240,7 @@ internal partial class Module1 {
     /// Builds a managed string from a counted buffer. Counts above int.MaxValue (2147483647) throw,
     /// because the String constructor takes an int length.
     /// </summary>
-    internal static unsafe string biz(char *_src, uint _count) {
+    internal static unsafe string StringFromBuffer(char *_src, uint _count) {
         if(_count > 2147483647u) {
             throw new global::System.ArgumentOutOfRangeException(((string)("Size of string exceeds INT_MAX.")));
         }
