@@ -584,8 +584,8 @@ internal partial class Module1 {
         return h;
     }
     
-    internal static unsafe fg *bny(fg *h, global::Mileria.ZALDETIX.ServiceBus.IServiceBroker t) {
-        global::System.IntPtr handle = ((global::System.IntPtr)(((IntPtr) GCHandle.Alloc(((object)(t))))));
+    internal static unsafe fg *AllocBrokerHandle(fg *h, global::Mileria.ZALDETIX.ServiceBus.IServiceBroker broker) {
+        global::System.IntPtr handle = ((global::System.IntPtr)(((IntPtr) GCHandle.Alloc(((object)(broker))))));
         *(((int *) h)) = (int)handle.ToPointer();
         return h;
     }
@@ -596,7 +596,7 @@ internal partial class Module1 {
     /// </summary>
     [System.Security.SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe void bnz(fg *h) {
+    internal static unsafe void FreeBrokerHandle(fg *h) {
         global::System.IntPtr pointer = new global::System.IntPtr(*(((int *) h)));
         GCHandle handle = ((GCHandle)(pointer));
         handle.Free();
@@ -605,11 +605,11 @@ internal partial class Module1 {
     }
     
     /// <summary>
-    /// Returns the broker held by the handle. The handle must still be allocated, so boa must not
-    /// be called after bnz.
+    /// Returns the broker held by the handle. The handle must still be allocated, so GetBroker must
+    /// not be called after FreeBrokerHandle.
     /// </summary>
     [System.Security.SecuritySafeCritical]
-    internal static unsafe global::Mileria.ZALDETIX.ServiceBus.IServiceBroker boa(fg *h) {
+    internal static unsafe global::Mileria.ZALDETIX.ServiceBus.IServiceBroker GetBroker(fg *h) {
         global::System.IntPtr pointer = new global::System.IntPtr(*(((int *) h)));
         GCHandle handle = ((GCHandle)(pointer));
         global::Mileria.ZALDETIX.ServiceBus.IServiceBroker s = ((global::Mileria.ZALDETIX.ServiceBus.IServiceBroker)(handle.Target));
