@@ -80,11 +80,11 @@ internal partial class Module1 {
     [return : MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool VersionInRange(global::Mileria.ZALDETIX.AppEnvironment.Native.Version *h, global::Mileria.ZALDETIX.AppEnvironment.Native.Version *minv, global::Mileria.ZALDETIX.AppEnvironment.Native.Version *maxv) {
         // Below the lower bound is checked first. The upper bound is not consulted in that case.
-        if((int)(CompareVersions(h, minv)) < 0) {
+        if(CompareVersions(h, minv) < 0) {
             return false;
         }
         // Equal to maxv still counts as inside, so the upper bound is inclusive.
-        if((int)(CompareVersions(h, maxv)) <= 0) {
+        if(CompareVersions(h, maxv) <= 0) {
             return true;
         }
         return false;
@@ -241,10 +241,10 @@ internal partial class Module1 {
     /// because the String constructor takes an int length.
     /// </summary>
     internal static unsafe string StringFromBuffer(char *_src, uint _count) {
-        if(_count > 2147483647u) {
-            throw new global::System.ArgumentOutOfRangeException(((string)("Size of string exceeds INT_MAX.")));
+        if(_count > int.MaxValue) {
+            throw new global::System.ArgumentOutOfRangeException("Size of string exceeds INT_MAX.");
         }
-        return new global::System.String(((char *)(_src)), 0, ((int)(_count)));
+        return new global::System.String(_src, 0, ((int)(_count)));
     }
     
     internal static unsafe void bjd(global::std.eh *h) {
@@ -439,7 +439,7 @@ internal partial class Module1 {
         *(((int *) ((nint)h + 20))) = 15;
         *(((int *) ((nint)h + 16))) = 0;
         *(((sbyte *) h)) = 0;
-        eaz(h, _Right, 0u, 4294967295u);
+        eaz(h, _Right, 0u, uint.MaxValue);
         return h;
     }
     
@@ -566,7 +566,7 @@ internal partial class Module1 {
     /// stored as a 32-bit int, so this layout assumes 32-bit pointers.
     /// </summary>
     internal static unsafe global::msclr.er *bnt(global::msclr.er *h, object _ptr) {
-        global::System.IntPtr handle = ((global::System.IntPtr)(((IntPtr) GCHandle.Alloc(_ptr))));
+        global::System.IntPtr handle = (IntPtr) GCHandle.Alloc(_ptr);
         *(((int *) h)) = (int)handle.ToPointer();
         return h;
     }
@@ -579,13 +579,13 @@ internal partial class Module1 {
     internal static unsafe global::msclr.er *bnt(global::msclr.er *h, global::msclr.er *_right) {
         object target = btc(((hb *) _right));
         byx(((hb *) _right), null);
-        global::System.IntPtr handle = ((global::System.IntPtr)(((IntPtr) GCHandle.Alloc(target))));
+        global::System.IntPtr handle = (IntPtr) GCHandle.Alloc(target);
         *(((int *) h)) = (int)handle.ToPointer();
         return h;
     }
     
     internal static unsafe fg *AllocBrokerHandle(fg *h, global::Mileria.ZALDETIX.ServiceBus.IServiceBroker broker) {
-        global::System.IntPtr handle = ((global::System.IntPtr)(((IntPtr) GCHandle.Alloc(((object)(broker))))));
+        global::System.IntPtr handle = (IntPtr) GCHandle.Alloc(broker);
         *(((int *) h)) = (int)handle.ToPointer();
         return h;
     }
@@ -612,8 +612,7 @@ internal partial class Module1 {
     internal static unsafe global::Mileria.ZALDETIX.ServiceBus.IServiceBroker GetBroker(fg *h) {
         global::System.IntPtr pointer = new global::System.IntPtr(*(((int *) h)));
         GCHandle handle = ((GCHandle)(pointer));
-        global::Mileria.ZALDETIX.ServiceBus.IServiceBroker s = ((global::Mileria.ZALDETIX.ServiceBus.IServiceBroker)(handle.Target));
-        return s;
+        return ((global::Mileria.ZALDETIX.ServiceBus.IServiceBroker)(handle.Target));
     }
     
     internal static unsafe global::std.cq *bod(global::std.fh *h, global::std.cq *s) {
@@ -752,7 +751,7 @@ internal partial class Module1 {
     /// owner no longer deletes it.
     /// </summary>
     internal static unsafe global::Mileria.ZALDETIX.Standard.fp *bpz(global::std.fo *h) {
-        int released = ((int)(*(((int *) h))));
+        int released = *(((int *) h));
         *(((int *) h)) = 0;
         return ((global::Mileria.ZALDETIX.Standard.fp *) released);
     }
@@ -788,7 +787,7 @@ internal partial class Module1 {
     
     internal static unsafe sbyte *bqh(global::msclr.interop.details.ft *h) {
         // Releases the buffer to the caller and clears the slot, so bqf will not free it.
-        int released = ((int)(*(((int *) h))));
+        int released = *(((int *) h));
         *(((int *) h)) = 0;
         return ((sbyte *) released);
     }
@@ -806,7 +805,7 @@ internal partial class Module1 {
             }
             ekl(((global::std.gt *) h), -1);
             if(-1 != _Meta) {
-                *(((sbyte *) ekm(((global::std.gt *) h)))) = ((sbyte)_Meta);
+                *ekm(((global::std.gt *) h)) = ((sbyte)_Meta);
             }
             int result = _Meta;
             if(-1 == _Meta) {
