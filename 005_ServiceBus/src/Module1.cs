@@ -274,7 +274,7 @@ internal partial class Module1 {
         return h;
     }
     
-    internal static unsafe global::std.tr1.em *bmf(global::std.tr1.em *h, global::std.tr1._Nil s, global::std.tr1._Nil t, global::std.tr1._Nil v, global::std.tr1._Nil x, global::std.tr1._Nil y, global::std.tr1._Nil nil6, global::std.tr1._Nil nil7, global::std.tr1._Nil nil8, global::std.tr1._Nil nil9, global::std.tr1._Nil nil10) {
+    internal static unsafe global::std.tr1.em *bmf(global::std.tr1.em *h, global::std.tr1._Nil nil1, global::std.tr1._Nil nil2, global::std.tr1._Nil nil3, global::std.tr1._Nil nil4, global::std.tr1._Nil nil5, global::std.tr1._Nil nil6, global::std.tr1._Nil nil7, global::std.tr1._Nil nil8, global::std.tr1._Nil nil9, global::std.tr1._Nil nil10) {
         return h;
     }
     
@@ -287,12 +287,12 @@ internal partial class Module1 {
     }
     
     /// <summary>
-    /// Destructor plus optional free. Bit 0 of s selects whether the memory is released after the
-    /// destructor runs. The pointer is returned either way.
+    /// Destructor plus optional free. Bit 0 of flags selects whether the memory is released after
+    /// the destructor runs. The pointer is returned either way.
     /// </summary>
-    internal static unsafe void *bmk(global::std.tr1.cl *h, uint s) {
+    internal static unsafe void *bmk(global::std.tr1.cl *h, uint flags) {
         brh(((global::std.fz *) h));
-        if((s & 1u) != 0u) {
+        if((flags & 1u) != 0u) {
             delete((void *) h);
         }
         return (void *) h;
@@ -300,11 +300,11 @@ internal partial class Module1 {
     
     /// <summary>
     /// Same pattern for ServiceServer: bhw tears the object down first, and the memory is freed
-    /// only when bit 0 of s is set.
+    /// only when bit 0 of flags is set.
     /// </summary>
-    internal static unsafe void *bml(global::Mileria.ZALDETIX.ServiceBus.Native.ServiceServer *h, uint s) {
+    internal static unsafe void *bml(global::Mileria.ZALDETIX.ServiceBus.Native.ServiceServer *h, uint flags) {
         bhw(h);
-        if((s & 1u) != 0u) {
+        if((flags & 1u) != 0u) {
             delete((void *) h);
         }
         return (void *) h;
