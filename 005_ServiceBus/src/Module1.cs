@@ -769,24 +769,24 @@ internal partial class Module1 {
     }
     
     /// <summary>
-    /// Allocates _size bytes and stores the block, which bqf frees.
+    /// Allocates _size bytes and stores the block, which FreeBuffer frees.
     /// </summary>
-    internal static unsafe global::msclr.interop.details.ft *bqe(global::msclr.interop.details.ft *h, uint _size) {
+    internal static unsafe global::msclr.interop.details.ft *AllocateBuffer(global::msclr.interop.details.ft *h, uint _size) {
         *(((int *) h)) = ekq(_size);
         return h;
     }
     
-    internal static unsafe void bqf(global::msclr.interop.details.ft *h) {
+    internal static unsafe void FreeBuffer(global::msclr.interop.details.ft *h) {
         elu(*(((int *) h)));
         return;
     }
     
-    internal static unsafe sbyte *bqg(global::msclr.interop.details.ft *h) {
+    internal static unsafe sbyte *GetBuffer(global::msclr.interop.details.ft *h) {
         return ((sbyte *) (*(((int *) h))));
     }
     
-    internal static unsafe sbyte *bqh(global::msclr.interop.details.ft *h) {
-        // Releases the buffer to the caller and clears the slot, so bqf will not free it.
+    internal static unsafe sbyte *ReleaseBuffer(global::msclr.interop.details.ft *h) {
+        // Releases the buffer to the caller and clears the slot, so FreeBuffer will not free it.
         int released = *(((int *) h));
         *(((int *) h)) = 0;
         return ((sbyte *) released);
