@@ -678,7 +678,7 @@ internal partial class Module1 {
     /// <summary>
     /// Swaps both pointer fields of two shared-pointer objects. No reference counts change.
     /// </summary>
-    internal static unsafe void bpk(global::std.tr1.cm *h, global::std.tr1.cm *_Other) {
+    internal static unsafe void SwapPointers(global::std.tr1.cm *h, global::std.tr1.cm *_Other) {
         global::Mileria.ZALDETIX.ServiceBus.Native.IService* temp;
         temp = ((global::Mileria.ZALDETIX.ServiceBus.Native.IService *) (*(((int *) ((nint)h + 4)))));
         *(((int *) ((nint)h + 4))) = (*(((int *) ((nint)_Other + 4))));
@@ -846,7 +846,7 @@ internal partial class Module1 {
         return h;
     }
     
-    internal static unsafe void bqs(global::std.ei *h, global::std.ek *_Val) {
+    internal static unsafe void AppendElement(global::std.ei *h, global::std.ek *_Val) {
         uint last = ((uint)(*(((int *) ((nint)h + 4)))));
         // The element being appended may live inside this vector's own storage. Its index is taken
         // before any growth, because bwh may move the buffer and leave _Val pointing at freed
