@@ -6,7 +6,7 @@ using System.Security;
 using Mileria.ZALDETIX.Standard;
 using msclr.interop;
 internal partial class Module1 {
-    internal static unsafe void bgr(global::Mileria.ZALDETIX.AppEnvironment.Native.Version *h, int major, int minor, int build, int division) {
+    internal static unsafe void SetVersion(global::Mileria.ZALDETIX.AppEnvironment.Native.Version *h, int major, int minor, int build, int division) {
         *(((int *) ((nint)h + 5))) = major;
         *(((int *) ((nint)h + 9))) = minor;
         *(((int *) ((nint)h + 13))) = build;
@@ -14,10 +14,10 @@ internal partial class Module1 {
     }
     
     [return : MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bgs(global::Mileria.ZALDETIX.AppEnvironment.Native.Version *h, global::Mileria.ZALDETIX.AppEnvironment.Native.Version *rhs) {
+    internal static unsafe bool VersionEquals(global::Mileria.ZALDETIX.AppEnvironment.Native.Version *h, global::Mileria.ZALDETIX.AppEnvironment.Native.Version *rhs) {
         // Equality requires all four fields at offsets 5, 9, 13 and 17 to match exactly. A
-        // negative field counts here, unlike in bgw, so two versions can compare as 0 in bgw yet
-        // be unequal here.
+        // negative field counts here, unlike in CompareVersions, so two versions can compare as 0
+        // in CompareVersions yet be unequal here.
         if(*(((int *) ((nint)h + 5))) == *(((int *) ((nint)rhs + 5))) && *(((int *) ((nint)h + 9))) == *(((int *) ((nint)rhs + 9))) && *(((int *) ((nint)h + 13))) == *(((int *) ((nint)rhs + 13))) && *(((int *) ((nint)h + 17))) == *(((int *) ((nint)rhs + 17)))) {
             return true;
         }
@@ -28,7 +28,7 @@ internal partial class Module1 {
     /// Three-way compare of two versions, field by field in the order major, minor, build,
     /// division. Returns -1, 0 or 1 at the first field that differs.
     /// </summary>
-    internal static unsafe int bgw(global::Mileria.ZALDETIX.AppEnvironment.Native.Version *h, global::Mileria.ZALDETIX.AppEnvironment.Native.Version *rhs) {
+    internal static unsafe int CompareVersions(global::Mileria.ZALDETIX.AppEnvironment.Native.Version *h, global::Mileria.ZALDETIX.AppEnvironment.Native.Version *rhs) {
         int major = *(((int *) ((nint)h + 5)));
         if(0 <= major && 0 <= *(((int *) ((nint)rhs + 5)))) {
             int rhsMajor = *(((int *) ((nint)rhs + 5)));
@@ -74,17 +74,17 @@ internal partial class Module1 {
     }
     
     /// <summary>
-    /// True when h lies in the inclusive range [minv, maxv]. The wildcard rule of bgw applies to
-    /// both bounds.
+    /// True when h lies in the inclusive range [minv, maxv]. The wildcard rule of CompareVersions
+    /// applies to both bounds.
     /// </summary>
     [return : MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bgx(global::Mileria.ZALDETIX.AppEnvironment.Native.Version *h, global::Mileria.ZALDETIX.AppEnvironment.Native.Version *minv, global::Mileria.ZALDETIX.AppEnvironment.Native.Version *maxv) {
+    internal static unsafe bool VersionInRange(global::Mileria.ZALDETIX.AppEnvironment.Native.Version *h, global::Mileria.ZALDETIX.AppEnvironment.Native.Version *minv, global::Mileria.ZALDETIX.AppEnvironment.Native.Version *maxv) {
         // Below the lower bound is checked first. The upper bound is not consulted in that case.
-        if((int)(bgw(h, minv)) < 0) {
+        if(CompareVersions(h, minv) < 0) {
             return false;
         }
         // Equal to maxv still counts as inside, so the upper bound is inclusive.
-        if((int)(bgw(h, maxv)) <= 0) {
+        if(CompareVersions(h, maxv) <= 0) {
             return true;
         }
         return false;
@@ -105,42 +105,43 @@ internal partial class Module1 {
     /// Initializes the critical section with spin count 4000. h is returned whether or not
     /// initialization succeeded.
     /// </summary>
-    internal static unsafe global::Mileria.ZALDETIX.Standard.RecursiveMutex *bha(global::Mileria.ZALDETIX.Standard.RecursiveMutex *h) {
+    internal static unsafe global::Mileria.ZALDETIX.Standard.RecursiveMutex *InitializeMutex(global::Mileria.ZALDETIX.Standard.RecursiveMutex *h) {
         if(InitializeCriticalSectionAndSpinCount((global::_RTL_CRITICAL_SECTION *)h, 4000u) == 0) {
             GetLastError();
         }
         return h;
     }
     
-    internal static unsafe void bhb(global::Mileria.ZALDETIX.Standard.RecursiveMutex *h) {
+    internal static unsafe void DeleteMutex(global::Mileria.ZALDETIX.Standard.RecursiveMutex *h) {
         DeleteCriticalSection((global::_RTL_CRITICAL_SECTION *)h);
         return;
     }
     
-    internal static unsafe void bhc(global::Mileria.ZALDETIX.Standard.RecursiveMutex *h) {
+    internal static unsafe void LockMutex(global::Mileria.ZALDETIX.Standard.RecursiveMutex *h) {
         EnterCriticalSection((global::_RTL_CRITICAL_SECTION *)h);
         return;
     }
     
-    internal static unsafe void bhd(global::Mileria.ZALDETIX.Standard.RecursiveMutex *h) {
+    internal static unsafe void UnlockMutex(global::Mileria.ZALDETIX.Standard.RecursiveMutex *h) {
         LeaveCriticalSection((global::_RTL_CRITICAL_SECTION *)h);
         return;
     }
     
     /// <summary>
-    /// Scoped lock: the mutex pointer is stored before entering, so bhf can leave the same section.
-    /// The section is reentrant, so a thread already holding it does not block.
+    /// Scoped lock: the mutex pointer is stored before entering, so LeaveScopedLock can leave the
+    /// same section. The section is reentrant, so a thread already holding it does not block.
     /// </summary>
-    internal static unsafe global::Mileria.ZALDETIX.Standard.RecursiveMutex.ScopedLock *bhe(global::Mileria.ZALDETIX.Standard.RecursiveMutex.ScopedLock *h, global::Mileria.ZALDETIX.Standard.RecursiveMutex *mutex) {
+    internal static unsafe global::Mileria.ZALDETIX.Standard.RecursiveMutex.ScopedLock *EnterScopedLock(global::Mileria.ZALDETIX.Standard.RecursiveMutex.ScopedLock *h, global::Mileria.ZALDETIX.Standard.RecursiveMutex *mutex) {
         *(((global::Mileria.ZALDETIX.Standard.RecursiveMutex **) h)) = mutex;
         EnterCriticalSection((global::_RTL_CRITICAL_SECTION *)mutex);
         return h;
     }
     
     /// <summary>
-    /// Leaves the section recorded by bhe. It must pair with exactly one bhe on the same thread.
+    /// Leaves the section recorded by EnterScopedLock. It must pair with exactly one
+    /// EnterScopedLock on the same thread.
     /// </summary>
-    internal static unsafe void bhf(global::Mileria.ZALDETIX.Standard.RecursiveMutex.ScopedLock *h) {
+    internal static unsafe void LeaveScopedLock(global::Mileria.ZALDETIX.Standard.RecursiveMutex.ScopedLock *h) {
         LeaveCriticalSection((global::_RTL_CRITICAL_SECTION *)(*(((global::Mileria.ZALDETIX.Standard.RecursiveMutex **) h))));
         return;
     }
@@ -239,11 +240,11 @@ internal partial class Module1 {
     /// Builds a managed string from a counted buffer. Counts above int.MaxValue (2147483647) throw,
     /// because the String constructor takes an int length.
     /// </summary>
-    internal static unsafe string biz(char *_src, uint _count) {
-        if(_count > 2147483647u) {
-            throw new global::System.ArgumentOutOfRangeException(((string)("Size of string exceeds INT_MAX.")));
+    internal static unsafe string StringFromBuffer(char *_src, uint _count) {
+        if(_count > int.MaxValue) {
+            throw new global::System.ArgumentOutOfRangeException("Size of string exceeds INT_MAX.");
         }
-        return new global::System.String(((char *)(_src)), 0, ((int)(_count)));
+        return new global::System.String(_src, 0, ((int)(_count)));
     }
     
     internal static unsafe void bjd(global::std.eh *h) {
@@ -273,7 +274,7 @@ internal partial class Module1 {
         return h;
     }
     
-    internal static unsafe global::std.tr1.em *bmf(global::std.tr1.em *h, global::std.tr1._Nil s, global::std.tr1._Nil t, global::std.tr1._Nil v, global::std.tr1._Nil x, global::std.tr1._Nil y, global::std.tr1._Nil nil6, global::std.tr1._Nil nil7, global::std.tr1._Nil nil8, global::std.tr1._Nil nil9, global::std.tr1._Nil nil10) {
+    internal static unsafe global::std.tr1.em *bmf(global::std.tr1.em *h, global::std.tr1._Nil nil1, global::std.tr1._Nil nil2, global::std.tr1._Nil nil3, global::std.tr1._Nil nil4, global::std.tr1._Nil nil5, global::std.tr1._Nil nil6, global::std.tr1._Nil nil7, global::std.tr1._Nil nil8, global::std.tr1._Nil nil9, global::std.tr1._Nil nil10) {
         return h;
     }
     
@@ -286,12 +287,12 @@ internal partial class Module1 {
     }
     
     /// <summary>
-    /// Destructor plus optional free. Bit 0 of s selects whether the memory is released after the
-    /// destructor runs. The pointer is returned either way.
+    /// Destructor plus optional free. Bit 0 of flags selects whether the memory is released after
+    /// the destructor runs. The pointer is returned either way.
     /// </summary>
-    internal static unsafe void *bmk(global::std.tr1.cl *h, uint s) {
+    internal static unsafe void *bmk(global::std.tr1.cl *h, uint flags) {
         brh(((global::std.fz *) h));
-        if((s & 1u) != 0u) {
+        if((flags & 1u) != 0u) {
             delete((void *) h);
         }
         return (void *) h;
@@ -299,11 +300,11 @@ internal partial class Module1 {
     
     /// <summary>
     /// Same pattern for ServiceServer: bhw tears the object down first, and the memory is freed
-    /// only when bit 0 of s is set.
+    /// only when bit 0 of flags is set.
     /// </summary>
-    internal static unsafe void *bml(global::Mileria.ZALDETIX.ServiceBus.Native.ServiceServer *h, uint s) {
+    internal static unsafe void *bml(global::Mileria.ZALDETIX.ServiceBus.Native.ServiceServer *h, uint flags) {
         bhw(h);
-        if((s & 1u) != 0u) {
+        if((flags & 1u) != 0u) {
             delete((void *) h);
         }
         return (void *) h;
@@ -438,7 +439,7 @@ internal partial class Module1 {
         *(((int *) ((nint)h + 20))) = 15;
         *(((int *) ((nint)h + 16))) = 0;
         *(((sbyte *) h)) = 0;
-        eaz(h, _Right, 0u, 4294967295u);
+        eaz(h, _Right, 0u, uint.MaxValue);
         return h;
     }
     
@@ -492,8 +493,8 @@ internal partial class Module1 {
     }
     
     [return : MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bnj(global::Mileria.ZALDETIX.AppEnvironment.Native.Version *x, global::Mileria.ZALDETIX.AppEnvironment.Native.Version *y) {
-        // This is the negation of bgs: it returns true when any of the four fields differs.
+    internal static unsafe bool VersionNotEquals(global::Mileria.ZALDETIX.AppEnvironment.Native.Version *x, global::Mileria.ZALDETIX.AppEnvironment.Native.Version *y) {
+        // This is the negation of VersionEquals: it returns true when any of the four fields differs.
         if(*(((int *) ((nint)x + 5))) == *(((int *) ((nint)y + 5))) && *(((int *) ((nint)x + 9))) == *(((int *) ((nint)y + 9))) && *(((int *) ((nint)x + 13))) == *(((int *) ((nint)y + 13))) && *(((int *) ((nint)x + 17))) == *(((int *) ((nint)y + 17)))) {
             return false;
         }
@@ -565,7 +566,7 @@ internal partial class Module1 {
     /// stored as a 32-bit int, so this layout assumes 32-bit pointers.
     /// </summary>
     internal static unsafe global::msclr.er *bnt(global::msclr.er *h, object _ptr) {
-        global::System.IntPtr handle = ((global::System.IntPtr)(((IntPtr) GCHandle.Alloc(_ptr))));
+        global::System.IntPtr handle = (IntPtr) GCHandle.Alloc(_ptr);
         *(((int *) h)) = (int)handle.ToPointer();
         return h;
     }
@@ -578,13 +579,13 @@ internal partial class Module1 {
     internal static unsafe global::msclr.er *bnt(global::msclr.er *h, global::msclr.er *_right) {
         object target = btc(((hb *) _right));
         byx(((hb *) _right), null);
-        global::System.IntPtr handle = ((global::System.IntPtr)(((IntPtr) GCHandle.Alloc(target))));
+        global::System.IntPtr handle = (IntPtr) GCHandle.Alloc(target);
         *(((int *) h)) = (int)handle.ToPointer();
         return h;
     }
     
-    internal static unsafe fg *bny(fg *h, global::Mileria.ZALDETIX.ServiceBus.IServiceBroker t) {
-        global::System.IntPtr handle = ((global::System.IntPtr)(((IntPtr) GCHandle.Alloc(((object)(t))))));
+    internal static unsafe fg *AllocBrokerHandle(fg *h, global::Mileria.ZALDETIX.ServiceBus.IServiceBroker broker) {
+        global::System.IntPtr handle = (IntPtr) GCHandle.Alloc(broker);
         *(((int *) h)) = (int)handle.ToPointer();
         return h;
     }
@@ -595,7 +596,7 @@ internal partial class Module1 {
     /// </summary>
     [System.Security.SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe void bnz(fg *h) {
+    internal static unsafe void FreeBrokerHandle(fg *h) {
         global::System.IntPtr pointer = new global::System.IntPtr(*(((int *) h)));
         GCHandle handle = ((GCHandle)(pointer));
         handle.Free();
@@ -604,15 +605,14 @@ internal partial class Module1 {
     }
     
     /// <summary>
-    /// Returns the broker held by the handle. The handle must still be allocated, so boa must not
-    /// be called after bnz.
+    /// Returns the broker held by the handle. The handle must still be allocated, so GetBroker must
+    /// not be called after FreeBrokerHandle.
     /// </summary>
     [System.Security.SecuritySafeCritical]
-    internal static unsafe global::Mileria.ZALDETIX.ServiceBus.IServiceBroker boa(fg *h) {
+    internal static unsafe global::Mileria.ZALDETIX.ServiceBus.IServiceBroker GetBroker(fg *h) {
         global::System.IntPtr pointer = new global::System.IntPtr(*(((int *) h)));
         GCHandle handle = ((GCHandle)(pointer));
-        global::Mileria.ZALDETIX.ServiceBus.IServiceBroker s = ((global::Mileria.ZALDETIX.ServiceBus.IServiceBroker)(handle.Target));
-        return s;
+        return ((global::Mileria.ZALDETIX.ServiceBus.IServiceBroker)(handle.Target));
     }
     
     internal static unsafe global::std.cq *bod(global::std.fh *h, global::std.cq *s) {
@@ -678,7 +678,7 @@ internal partial class Module1 {
     /// <summary>
     /// Swaps both pointer fields of two shared-pointer objects. No reference counts change.
     /// </summary>
-    internal static unsafe void bpk(global::std.tr1.cm *h, global::std.tr1.cm *_Other) {
+    internal static unsafe void SwapPointers(global::std.tr1.cm *h, global::std.tr1.cm *_Other) {
         global::Mileria.ZALDETIX.ServiceBus.Native.IService* temp;
         temp = ((global::Mileria.ZALDETIX.ServiceBus.Native.IService *) (*(((int *) ((nint)h + 4)))));
         *(((int *) ((nint)h + 4))) = (*(((int *) ((nint)_Other + 4))));
@@ -751,7 +751,7 @@ internal partial class Module1 {
     /// owner no longer deletes it.
     /// </summary>
     internal static unsafe global::Mileria.ZALDETIX.Standard.fp *bpz(global::std.fo *h) {
-        int released = ((int)(*(((int *) h))));
+        int released = *(((int *) h));
         *(((int *) h)) = 0;
         return ((global::Mileria.ZALDETIX.Standard.fp *) released);
     }
@@ -769,25 +769,25 @@ internal partial class Module1 {
     }
     
     /// <summary>
-    /// Allocates _size bytes and stores the block, which bqf frees.
+    /// Allocates _size bytes and stores the block, which FreeBuffer frees.
     /// </summary>
-    internal static unsafe global::msclr.interop.details.ft *bqe(global::msclr.interop.details.ft *h, uint _size) {
+    internal static unsafe global::msclr.interop.details.ft *AllocateBuffer(global::msclr.interop.details.ft *h, uint _size) {
         *(((int *) h)) = ekq(_size);
         return h;
     }
     
-    internal static unsafe void bqf(global::msclr.interop.details.ft *h) {
+    internal static unsafe void FreeBuffer(global::msclr.interop.details.ft *h) {
         elu(*(((int *) h)));
         return;
     }
     
-    internal static unsafe sbyte *bqg(global::msclr.interop.details.ft *h) {
+    internal static unsafe sbyte *GetBuffer(global::msclr.interop.details.ft *h) {
         return ((sbyte *) (*(((int *) h))));
     }
     
-    internal static unsafe sbyte *bqh(global::msclr.interop.details.ft *h) {
-        // Releases the buffer to the caller and clears the slot, so bqf will not free it.
-        int released = ((int)(*(((int *) h))));
+    internal static unsafe sbyte *ReleaseBuffer(global::msclr.interop.details.ft *h) {
+        // Releases the buffer to the caller and clears the slot, so FreeBuffer will not free it.
+        int released = *(((int *) h));
         *(((int *) h)) = 0;
         return ((sbyte *) released);
     }
@@ -805,7 +805,7 @@ internal partial class Module1 {
             }
             ekl(((global::std.gt *) h), -1);
             if(-1 != _Meta) {
-                *(((sbyte *) ekm(((global::std.gt *) h)))) = ((sbyte)_Meta);
+                *ekm(((global::std.gt *) h)) = ((sbyte)_Meta);
             }
             int result = _Meta;
             if(-1 == _Meta) {
@@ -846,7 +846,7 @@ internal partial class Module1 {
         return h;
     }
     
-    internal static unsafe void bqs(global::std.ei *h, global::std.ek *_Val) {
+    internal static unsafe void AppendElement(global::std.ei *h, global::std.ek *_Val) {
         uint last = ((uint)(*(((int *) ((nint)h + 4)))));
         // The element being appended may live inside this vector's own storage. Its index is taken
         // before any growth, because bwh may move the buffer and leave _Val pointing at freed
