@@ -21,8 +21,8 @@ namespace Syncfusion.Windows.Forms.Tools
                 // The dialog opens only when the edited object is a GradientPanelExt.
                 if (edSvc != null && context.Instance is GradientPanelExt)
                 {   
-                    using (GradienPanelExtCollectioEditorForm gfgcea = new GradienPanelExtCollectioEditorForm(context.Instance as GradientPanelExt, provider))
-                        edSvc.ShowDialog(gfgcea);
+                    using (GradienPanelExtCollectioEditorForm editorForm = new GradienPanelExtCollectioEditorForm(context.Instance as GradientPanelExt, provider))
+                        edSvc.ShowDialog(editorForm);
                 }
             }
 

@@ -949,9 +949,9 @@ namespace Syncfusion.Windows.Forms.Tools
 
             // The first popup height defaults to the client area height and is then kept for later
             // popups.
-            if (m_nItemPopupHeigth <= 0)
+            if (m_nItemPopupHeight <= 0)
             {
-                m_nItemPopupHeigth = rcClient.Height;
+                m_nItemPopupHeight = rcClient.Height;
             }
             Size size = GetPopupSize(item);
             // The 10 pixel delta is added to both sides, and a further 9 pixels of height when the
@@ -987,15 +987,15 @@ namespace Syncfusion.Windows.Forms.Tools
             //See if we're still in good shape
             if (popupRect.Width < 15)
             {
-                int ScreenWidth = size.Width + this.Width;
+                int flipDistance = size.Width + this.Width;
                 if (RightToLeft == RightToLeft.Yes)
                 {
-                    loc.X += ScreenWidth;
+                    loc.X += flipDistance;
                     m_bPopupLocationFlippedX = false;
                 }
                 else
                 {
-                    loc.X -= ScreenWidth;
+                    loc.X -= flipDistance;
                     m_bPopupLocationFlippedX = true;
                 }
                 popupRect = new Rectangle(loc, size);
@@ -1030,7 +1030,7 @@ namespace Syncfusion.Windows.Forms.Tools
             }
             else
             {
-                size = new Size(m_nExpandedWidth, m_nItemPopupHeigth);
+                size = new Size(m_nExpandedWidth, m_nItemPopupHeight);
             }
             return size;
         }
@@ -1234,7 +1234,7 @@ namespace Syncfusion.Windows.Forms.Tools
                 // On close, the last popup size becomes the default for the next opening of any
                 // item that has no stored size.
                 m_nExpandedWidth = size.Width;
-                m_nItemPopupHeigth = size.Height;
+                m_nItemPopupHeight = size.Height;
                 HideItemClient(SelItem);
             }
         }

@@ -711,11 +711,11 @@ namespace Syncfusion.Windows.Forms.Tools
       }
       else
       {
-        this.LocateImageDestinationExpnaded(item, rc, bIsMirrored, ImageWidth, ref destRect);
+        this.LocateImageDestinationExpanded(item, rc, bIsMirrored, ImageWidth, ref destRect);
       }
     }
 
-    private void LocateImageDestinationExpnaded(GroupBarItem item, Rectangle rc,
+    private void LocateImageDestinationExpanded(GroupBarItem item, Rectangle rc,
       bool bIsMirrored, int ImageWidth, ref Rectangle destRect)
     {
       if (item.YChanged)

@@ -613,8 +613,8 @@ namespace Syncfusion.Windows.Forms.Tools
 			if(client == null|| !(client is IIntegratedScrollClient))
 				return false;
 
-			IIntegratedScrollClient client2 = client as IIntegratedScrollClient;
-			return client2.IsUpScrollButtonEnabled();
+			IIntegratedScrollClient scrollClient = client as IIntegratedScrollClient;
+			return scrollClient.IsUpScrollButtonEnabled();
 		}
 	
 		/// <summary>
@@ -632,8 +632,8 @@ namespace Syncfusion.Windows.Forms.Tools
 			if(client == null|| !(client is IIntegratedScrollClient))
 				return false;
 
-			IIntegratedScrollClient client2 = client as IIntegratedScrollClient;
-			return client2.IsDownScrollButtonEnabled();
+			IIntegratedScrollClient scrollClient = client as IIntegratedScrollClient;
+			return scrollClient.IsDownScrollButtonEnabled();
 		}
 
 		/// <summary>
@@ -672,14 +672,14 @@ namespace Syncfusion.Windows.Forms.Tools
 			if(client == null|| !(client is IIntegratedScrollClient))
 				return;
 
-			IIntegratedScrollClient client2 = client as IIntegratedScrollClient;
+			IIntegratedScrollClient scrollClient = client as IIntegratedScrollClient;
 			if(bupscrllbttn)
 			{
-				client2.UpScrollButtonPressed();
+				scrollClient.UpScrollButtonPressed();
 			}
 			else
 			{
-				client2.DownScrollButtonPressed();
+				scrollClient.DownScrollButtonPressed();
 			}
 		}
 
@@ -817,8 +817,8 @@ namespace Syncfusion.Windows.Forms.Tools
 					// A small icon is scaled to the bar height minus 4, keeping its aspect ratio.
 					// Example: a 16x16 icon in a 24-pixel bar gives 20x20.
 					nImageHeight = rcbar.Height - 4;
-					float fetiopica = (float)nImageHeight / size.Height;
-					nImageWidth = (int)((float)fetiopica * size.Width);
+					float imgScale = (float)nImageHeight / size.Height;
+					nImageWidth = (int)((float)imgScale * size.Width);
 				}
 
 				// Get the absolute height...

@@ -115,8 +115,8 @@ namespace Syncfusion.Windows.Forms.Tools
 			{
 				// Mirrored layout starts at the leftmost slot after the chevron and walks
 				// leftward; e.g. 3 items of width 24 with a 20-wide chevron start at X + 20 + 48.
-				int iXButtomOffset = ShowChevron ? rcPageDnButton.Width : 0;
-				rcItem.X += iXButtomOffset + nNavigationButtonWidth*(alNavPaneItems.Count-1); 
+				int iXButtonOffset = ShowChevron ? rcPageDnButton.Width : 0;
+				rcItem.X += iXButtonOffset + nNavigationButtonWidth*(alNavPaneItems.Count-1); 
 			}
 			else
 			{
@@ -136,10 +136,10 @@ namespace Syncfusion.Windows.Forms.Tools
 
 					if( i == nSelectedItem )
 					{
-                        LinearGradientBrush brssItem = null;
+                        LinearGradientBrush brItem = null;
 						if(bHighlight && (i == nHighlightItem) )
 						{
-							brssItem = new LinearGradientBrush(rcItem,
+							brItem = new LinearGradientBrush(rcItem,
 								m_office2007ColorTable.GroupBarSelectedHighlightColorLight,
 								m_office2007ColorTable.GroupBarSelectedHighlightColorDark ,
 								LinearGradientMode.Vertical);
@@ -151,7 +151,7 @@ namespace Syncfusion.Windows.Forms.Tools
 						}
 						else
 						{
-							brssItem = new LinearGradientBrush(rcItem,
+							brItem = new LinearGradientBrush(rcItem,
 								m_office2007ColorTable.GroupBarSelectedColorLight,
 								m_office2007ColorTable.GroupBarSelectedColorDark ,
 								LinearGradientMode.Vertical);
@@ -160,16 +160,16 @@ namespace Syncfusion.Windows.Forms.Tools
 							blend.Positions   = new float[] {0.0f, 0.4f, 0.401f, 1.0f};
 							blend.Factors = new float[] {0.2f, 0.6f, 1.0f, 0.0f};
 						}
-						brssItem.Blend = blend;
-						gph.FillRectangle(brssItem, rcItem);
-						brssItem.Dispose();
+						brItem.Blend = blend;
+						gph.FillRectangle(brItem, rcItem);
+						brItem.Dispose();
 					}
 					else if(bHighlight && (i == nHighlightItem))
 					{
-						LinearGradientBrush brssItem = null;
+						LinearGradientBrush brItem = null;
 						if (eButtonsState == ButtonsState.GroupBarItemPushed)
 						{
-							brssItem = new LinearGradientBrush(rcItem,
+							brItem = new LinearGradientBrush(rcItem,
 								m_office2007ColorTable.GroupBarSelectedHighlightColorLight,
 								m_office2007ColorTable.GroupBarSelectedHighlightColorDark ,
 								LinearGradientMode.Vertical);
@@ -180,7 +180,7 @@ namespace Syncfusion.Windows.Forms.Tools
 						}
 						else
 						{
-							brssItem = new LinearGradientBrush(rcItem,
+							brItem = new LinearGradientBrush(rcItem,
 								m_office2007ColorTable.GroupBarHighlightColorLight,
 								m_office2007ColorTable.GroupBarHighlightColorDark ,
 								LinearGradientMode.Vertical);
@@ -190,9 +190,9 @@ namespace Syncfusion.Windows.Forms.Tools
 							blend.Factors = new float[] {0.0f, 0.6f, 1.0f, 0.6f};
 						}
 						
-						brssItem.Blend = blend;
-						gph.FillRectangle(brssItem, rcItem);
-						brssItem.Dispose();
+						brItem.Blend = blend;
+						gph.FillRectangle(brItem, rcItem);
+						brItem.Dispose();
 					}
                     
 					DrawNevigationItemIcon(gph, groupItem, rcItem);
@@ -255,8 +255,8 @@ namespace Syncfusion.Windows.Forms.Tools
 
 			if (IsMirrored)
 			{
-				int iXButtomOffset = ShowChevron ? rcPageDnButton.Width : 0;
-				rcItem.X += iXButtomOffset + nNavigationButtonWidth*(alNavPaneItems.Count-1); 
+				int iXButtonOffset = ShowChevron ? rcPageDnButton.Width : 0;
+				rcItem.X += iXButtonOffset + nNavigationButtonWidth*(alNavPaneItems.Count-1); 
 			}
 			else
 			{
@@ -328,27 +328,27 @@ namespace Syncfusion.Windows.Forms.Tools
 				{
 					// Classic look: two small chevrons offset 4 pixels apart, above a small
 					// down-pointing triangle.
-					Rectangle rcCircle = new Rectangle(virtualBounds.Left + 6 , virtualBounds.Bottom - 23, 4, 5);
-					int left = rcCircle.Left;
+					Rectangle rcChevronGlyph = new Rectangle(virtualBounds.Left + 6 , virtualBounds.Bottom - 23, 4, 5);
+					int left = rcChevronGlyph.Left;
 					for (int i = 0; i < 2; i++)
 					{
-						virtualGfx.DrawLine(SystemPens.ControlText, new Point(left, rcCircle.Top), new Point(left + 1, rcCircle.Top));
-						virtualGfx.DrawLine(SystemPens.ControlText, new Point(left + 1, rcCircle.Top + 1), new Point(left + 2, rcCircle.Top + 1));
-						virtualGfx.DrawLine(SystemPens.ControlText, new Point(left + 2, rcCircle.Top + 2), new Point(left + 3, rcCircle.Top + 2));
-						virtualGfx.DrawLine(SystemPens.ControlText, new Point(left + 1, rcCircle.Top + 3), new Point(left + 2, rcCircle.Top + 3));
-						virtualGfx.DrawLine(SystemPens.ControlText, new Point(left, rcCircle.Top + 4), new Point(left + 1, rcCircle.Top + 4));
+						virtualGfx.DrawLine(SystemPens.ControlText, new Point(left, rcChevronGlyph.Top), new Point(left + 1, rcChevronGlyph.Top));
+						virtualGfx.DrawLine(SystemPens.ControlText, new Point(left + 1, rcChevronGlyph.Top + 1), new Point(left + 2, rcChevronGlyph.Top + 1));
+						virtualGfx.DrawLine(SystemPens.ControlText, new Point(left + 2, rcChevronGlyph.Top + 2), new Point(left + 3, rcChevronGlyph.Top + 2));
+						virtualGfx.DrawLine(SystemPens.ControlText, new Point(left + 1, rcChevronGlyph.Top + 3), new Point(left + 2, rcChevronGlyph.Top + 3));
+						virtualGfx.DrawLine(SystemPens.ControlText, new Point(left, rcChevronGlyph.Top + 4), new Point(left + 1, rcChevronGlyph.Top + 4));
 
-						left = rcCircle.Left + 4;
+						left = rcChevronGlyph.Left + 4;
 					}
 			
-					Rectangle rcLexmark = new Rectangle( virtualBounds.Left + 7 , virtualBounds.Bottom - 12, 5, 3);
+					Rectangle rcArrow = new Rectangle( virtualBounds.Left + 7 , virtualBounds.Bottom - 12, 5, 3);
 
 					Point[] points = new Point[]
 							{
-								new Point(rcLexmark.Left, rcLexmark.Top),
-								new Point(rcLexmark.Right, rcLexmark.Top),
-								new Point(rcLexmark.Left + 2, rcLexmark.Bottom),
-								new Point(rcLexmark.Left, rcLexmark.Top)
+								new Point(rcArrow.Left, rcArrow.Top),
+								new Point(rcArrow.Right, rcArrow.Top),
+								new Point(rcArrow.Left + 2, rcArrow.Bottom),
+								new Point(rcArrow.Left, rcArrow.Top)
 							};
 
 					GraphicsPath path = new GraphicsPath();
@@ -395,7 +395,7 @@ namespace Syncfusion.Windows.Forms.Tools
 						virtualGfx.FillRegion(Brushes.White, regionWhite);
 					pathWhite.Dispose();
 				
-					Rectangle rcLexmark = new Rectangle( virtualBounds.Left + 8 , virtualBounds.Bottom - 18, 5, 3); 
+					Rectangle rcArrow = new Rectangle( virtualBounds.Left + 8 , virtualBounds.Bottom - 18, 5, 3); 
 
 					Point[] points = null;
 
@@ -403,38 +403,38 @@ namespace Syncfusion.Windows.Forms.Tools
 					{
 						points = new Point[]
 							{
-								new Point(rcLexmark.Left, rcLexmark.Top),
-								new Point(rcLexmark.Right, rcLexmark.Top),
-								new Point(rcLexmark.Left + 2, rcLexmark.Bottom),
-								new Point(rcLexmark.Left, rcLexmark.Top)
+								new Point(rcArrow.Left, rcArrow.Top),
+								new Point(rcArrow.Right, rcArrow.Top),
+								new Point(rcArrow.Left + 2, rcArrow.Bottom),
+								new Point(rcArrow.Left, rcArrow.Top)
 							};
 					}
 					else
 					{
 						points = new Point[]
 							{
-								new Point(rcLexmark.Left, rcLexmark.Top),
-								new Point(rcLexmark.Right, rcLexmark.Top),
-								new Point(rcLexmark.Left + 3, rcLexmark.Bottom),
-								new Point(rcLexmark.Left, rcLexmark.Top)
+								new Point(rcArrow.Left, rcArrow.Top),
+								new Point(rcArrow.Right, rcArrow.Top),
+								new Point(rcArrow.Left + 3, rcArrow.Bottom),
+								new Point(rcArrow.Left, rcArrow.Top)
 							};
 					}
 					GraphicsPath path = new GraphicsPath();
 					path.AddLines(points);
 
-					SolidBrush sbBlue = null;
+					SolidBrush sbArrow = null;
 					// The arrow colour follows the Office 2007 theme; any theme other than Blue or
 					// Black uses the grey.
 					if(m_office2007Theme == Office2007Theme.Blue)
-						sbBlue = new SolidBrush(Color.FromArgb(66, 113, 181));
+						sbArrow = new SolidBrush(Color.FromArgb(66, 113, 181));
 					else if(m_office2007Theme == Office2007Theme.Black)
-						sbBlue = new SolidBrush(Color.FromArgb(49, 52, 49));
+						sbArrow = new SolidBrush(Color.FromArgb(49, 52, 49));
 					else
-						sbBlue = new SolidBrush(Color.FromArgb(99, 105, 115));
+						sbArrow = new SolidBrush(Color.FromArgb(99, 105, 115));
 
 					using (Region region = new Region(path))
-						virtualGfx.FillRegion(sbBlue, region);
-					sbBlue.Dispose();
+						virtualGfx.FillRegion(sbArrow, region);
+					sbArrow.Dispose();
 					path.Dispose();
 				}
 			}
@@ -896,7 +896,7 @@ namespace Syncfusion.Windows.Forms.Tools
 		public GroupBarItem PointToItem(Point pt) 
 		{
 
-			GroupBarItem rgbi = null;
+			GroupBarItem hitItem = null;
 
 			Rectangle rect = ClientRectangle;
 			if (rect.Contains(pt) && (activeItemsList != null)) 
@@ -922,7 +922,7 @@ namespace Syncfusion.Windows.Forms.Tools
 					{
 						if (rcCorrected.Contains(pt))
 						{
-							rgbi = groupBarItem;
+							hitItem = groupBarItem;
 							break;
 						}
 
@@ -933,7 +933,7 @@ namespace Syncfusion.Windows.Forms.Tools
 						{
 							if (client.Bounds.Contains(pt))
 							{
-								rgbi = groupBarItem;
+								hitItem = groupBarItem;
 								break;
 							}
 						}
@@ -941,7 +941,7 @@ namespace Syncfusion.Windows.Forms.Tools
 				}
 				}
 			}
-			return rgbi;
+			return hitItem;
 		}
 
 		[DocumentationExcludeAttribute]

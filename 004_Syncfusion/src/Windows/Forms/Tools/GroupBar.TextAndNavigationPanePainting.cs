@@ -143,7 +143,7 @@ namespace Syncfusion.Windows.Forms.Tools
 				rcbar.Height -=3;
 			}
 
-			Rectangle rcclit = rcbar;
+			Rectangle rcTextArea = rcbar;
 			if (pressedEffect)
 			{
 				// Office2003 and Office2007 show pressed state through colour only. The other
@@ -152,16 +152,16 @@ namespace Syncfusion.Windows.Forms.Tools
 				if (vStyle != Syncfusion.Windows.Forms.VisualStyle.Office2003 && vStyle != Syncfusion.Windows.Forms.VisualStyle.Office2007)
 				{
 					if(mirrored)
-						rcclit.Offset(-1,1);
+						rcTextArea.Offset(-1,1);
 					else
-						rcclit.Offset(1,1);
+						rcTextArea.Offset(1,1);
 				}
 			}
 
-			Rectangle rc = CalcTextRect(gph, gbi, rcclit);
+			Rectangle rc = CalcTextRect(gph, gbi, rcTextArea);
             // When mirrored, the computed text rectangle can start left of the client area. It is
             // pulled back to the padded bar's left edge.
-            if (mirrored && rc.X < 0) rc.X = rcclit.X;
+            if (mirrored && rc.X < 0) rc.X = rcTextArea.X;
 
 			// A disabled item, or a disabled control, switches to the etched disabled text
 			// drawing.
@@ -699,13 +699,13 @@ namespace Syncfusion.Windows.Forms.Tools
 			bool bMirrored = GetIsMirrored();
 
 			// draw the background.
-			Drawing2D.LinearGradientBrush bmgroundbrush = new Drawing2D.LinearGradientBrush(rcpane,
+			Drawing2D.LinearGradientBrush backgroundBrush = new Drawing2D.LinearGradientBrush(rcpane,
 				Office2003Colors.MenuMarginColorLight,
 				Office2003Colors.MenuMarginColorDark,
 				Drawing2D.LinearGradientMode.Vertical);
 
-			gph.FillRectangle(bmgroundbrush, rcpane);
-			bmgroundbrush.Dispose();
+			gph.FillRectangle(backgroundBrush, rcpane);
+			backgroundBrush.Dispose();
 
 			Rectangle rcbutton = GetDropDownButtonRectangle();
 

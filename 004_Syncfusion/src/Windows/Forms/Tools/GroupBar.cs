@@ -294,7 +294,7 @@ namespace Syncfusion.Windows.Forms.Tools
 		/// <include file='Doc/GroupBar.xml' path='docs/field[@name="m_nExpandedWidth"]/*' />
 		private int m_nExpandedWidth = -1;
 		/// <include file='Doc/GroupBar.xml' path='docs/field[@name="m_nItemPopupHeigth"]/*' />
-		private int m_nItemPopupHeigth = -1;
+		private int m_nItemPopupHeight = -1;
 		/// <include file='Doc/GroupBar.xml' path='docs/field[@name="m_collapseButtonState"]/*' />
 		private ButtonsState m_collapseButtonState;
 		/// <include file='Doc/GroupBar.xml' path='docs/field[@name="m_collapsedClientAreaState"]/*' />

@@ -817,32 +817,32 @@ namespace Syncfusion.Windows.Forms.Tools
 		{
 			// Passing true skips this custom descriptor and avoids recursing back into this
 			// method.
-			PropertyDescriptorCollection myProdesColl=TypeDescriptor.GetProperties( this, attributes, true );
-			bool inStackedMode=false;
-			bool isPropertyDisplayed=false;
-			string prodescriptor="";
-			foreach(PropertyDescriptor prodesc in myProdesColl)
+			PropertyDescriptorCollection allProperties=TypeDescriptor.GetProperties( this, attributes, true );
+			bool hasStackedModeProperty=false;
+			bool largeImageMode=false;
+			string hiddenPropertyName="";
+			foreach(PropertyDescriptor property in allProperties)
 			{
 				// This only records that the type has a "Stacked Mode" property; it says nothing
 				// about the GroupBar's current mode.
-				if(prodesc.Category=="Stacked Mode")
+				if(property.Category=="Stacked Mode")
 				{
-					inStackedMode=true;
+					hasStackedModeProperty=true;
 				}
-				if(prodesc.Category=="Appearance")
+				if(property.Category=="Appearance")
 				{
 					if(groupBarCtrl!=null && !groupBarCtrl.IsInitializing)
 					{
 						// With LargeImageMode on, Icon is hidden; with it off, Image is hidden.
 						// Nothing is hidden while the GroupBar is initializing or absent, since
-						// prodescriptor then stays empty.
-						if(prodesc.Name=="LargeImageMode")
+						// hiddenPropertyName then stays empty.
+						if(property.Name=="LargeImageMode")
 						{
-							isPropertyDisplayed=(bool)prodesc.GetValue(this);
-							if(isPropertyDisplayed)
-								prodescriptor="Icon";
+							largeImageMode=(bool)property.GetValue(this);
+							if(largeImageMode)
+								hiddenPropertyName="Icon";
 							else
-								prodescriptor="Image";
+								hiddenPropertyName="Image";
 						}
 					}
 				}
@@ -850,14 +850,14 @@ namespace Syncfusion.Windows.Forms.Tools
 			ArrayList descriptors=new ArrayList();
 			// Outside stacked mode every "Stacked Mode" property is hidden, together with the
 			// hidden Icon or Image.
-			if(inStackedMode==true && groupBarCtrl!=null && !groupBarCtrl.StackedMode)
+			if(hasStackedModeProperty==true && groupBarCtrl!=null && !groupBarCtrl.StackedMode)
 			{
-				for(int i=0;i<myProdesColl.Count;i++)
+				for(int i=0;i<allProperties.Count;i++)
 				{
-					PropertyDescriptor descriptor=myProdesColl[i];
-					if(descriptor.Name == prodescriptor || descriptor.Category=="Stacked Mode" )
+					PropertyDescriptor descriptor=allProperties[i];
+					if(descriptor.Name == hiddenPropertyName || descriptor.Category=="Stacked Mode" )
 					{
-						if(descriptor.Name == prodescriptor)
+						if(descriptor.Name == hiddenPropertyName)
 						{
 							// The hidden property is also reset, so a value it holds is cleared
 							// instead of silently kept.
@@ -873,29 +873,29 @@ namespace Syncfusion.Windows.Forms.Tools
 			}
 			else
 			{
-				for(int i=0;i<myProdesColl.Count;i++)
+				for(int i=0;i<allProperties.Count;i++)
 				{
-					PropertyDescriptor descriptor=myProdesColl[i];
+					PropertyDescriptor descriptor=allProperties[i];
 					// The hidden descriptor is skipped by advancing the index and taking the next
 					// one, which assumes the hidden property is never the last in the collection.
-					if(descriptor.Name==prodescriptor)
+					if(descriptor.Name==hiddenPropertyName)
 					{
 						ResetValue(descriptor);
 						i=i+1;
-						descriptor=myProdesColl[i];
+						descriptor=allProperties[i];
 					}
 					descriptors.Add(descriptor);
 				}
 				
 			}
 			int j=0;
-			PropertyDescriptor[] pros=new PropertyDescriptor[descriptors.Count];
+			PropertyDescriptor[] shownProperties=new PropertyDescriptor[descriptors.Count];
 			
 			foreach ( PropertyDescriptor obj in descriptors)
 			{
-				pros[j++]=obj;
+				shownProperties[j++]=obj;
 			}
-			return new PropertyDescriptorCollection(pros);
+			return new PropertyDescriptorCollection(shownProperties);
 		}
 		private void ResetValue(PropertyDescriptor prop)
 		{
