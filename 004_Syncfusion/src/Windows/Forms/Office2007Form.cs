@@ -852,7 +852,7 @@ namespace Syncfusion.Windows.Forms
                         break;
 
                     case NativeMethods.WM_CONTEXTMENU:
-                        if(OnWmCotextMenu(ref m))
+                        if(OnWmContextMenu(ref m))
                             return;
                         break;
 
@@ -1465,7 +1465,7 @@ namespace Syncfusion.Windows.Forms
             return false;
         }
 
-        private bool OnWmCotextMenu(ref Message m)
+        private bool OnWmContextMenu(ref Message m)
         {
             // Show system context menu when right-clicked on
             // the captin area.
@@ -2183,9 +2183,9 @@ namespace Syncfusion.Windows.Forms
                 default:
                     // The managed color scheme has a negative value,
                     // so it is drawn with the Blue button images.
-                    int iColorSheme = (int)m_theme < 0 
+                    int iColorScheme = (int)m_theme < 0 
                         ? (int)Office2007Theme.Blue : (int)m_theme;
-                    image = m_systemButtons.Images[iColorSheme * 4 + 
+                    image = m_systemButtons.Images[iColorScheme * 4 + 
                         (buttonID & 0x0F)];
                     break;
             }
@@ -2380,7 +2380,7 @@ namespace Syncfusion.Windows.Forms
                 bool bRightToLeft = m_form.IsRightToLeft;
                 // Example: with 16x16 small icons, buttons are 19 wide and 18 high.
                 int buttonWidth = (ic.Width & (~1)) + 3;
-                int iconWdh = ic.Height + 2;
+                int buttonHeight = ic.Height + 2;
 
                 int sysBorderWidth = SysBorderWidth;
                 int padding = sysBorderWidth + FRAME_PADDING;
@@ -2388,12 +2388,12 @@ namespace Syncfusion.Windows.Forms
                 if(!bFrameStyleNone)
                 {
                     Font captionFont = m_form.CaptionFont;
-                    int dpi = captionFont.Height;
+                    int fontHeight = captionFont.Height;
                     // A font made from the system metrics belongs to this layout alone.
                     if(m_form.m_captionFont == null)
                         captionFont.Dispose();
 
-                    int h = Math.Max(dpi, iconWdh);
+                    int h = Math.Max(fontHeight, buttonHeight);
 
                     // The title is never lower than the system caption and fits the text or icon
                     // plus padding and the separator.
@@ -2403,9 +2403,9 @@ namespace Syncfusion.Windows.Forms
 
                     // A minimized window is centered on its own height; otherwise the buttons are
                     // centered in the title between the system border and the separator.
-                    int iconTop = m_form.IsMinimized ? (height - iconWdh) / 2 : 
+                    int iconTop = m_form.IsMinimized ? (height - buttonHeight) / 2 : 
                         sysBorderWidth + (m_titleHeight - sysBorderWidth 
-                        - SEPARATOR_WIDTH - iconWdh) / 2;
+                        - SEPARATOR_WIDTH - buttonHeight) / 2;
 
                     int x = padding;
                     int right = width - padding;
@@ -2431,7 +2431,7 @@ namespace Syncfusion.Windows.Forms
 
                         m_rcClose.Y = iconTop;
                         m_rcClose.Width = buttonWidth;
-                        m_rcClose.Height = iconWdh;
+                        m_rcClose.Height = buttonHeight;
                         if(bRightToLeft)
                         {
                             m_rcClose.X = x;
@@ -2520,7 +2520,7 @@ namespace Syncfusion.Windows.Forms
                                         padding : width - padding - buttonWidth;
                                     m_rcMdiClose.Y = m_captionHeight;
                                     m_rcMdiClose.Width = buttonWidth;
-                                    m_rcMdiClose.Height = iconWdh;
+                                    m_rcMdiClose.Height = buttonHeight;
 
                                     if(child.MaximizeBox || child.MinimizeBox)
                                     {
@@ -2551,7 +2551,7 @@ namespace Syncfusion.Windows.Forms
                                 // The MDI menu row adds a button height and a separator to the
                                 // caption, so WM_NCCALCSIZE moves the client area down by that
                                 // much.
-                                m_captionHeight += iconWdh + SEPARATOR_WIDTH;
+                                m_captionHeight += buttonHeight + SEPARATOR_WIDTH;
                             }
                         }
                     }

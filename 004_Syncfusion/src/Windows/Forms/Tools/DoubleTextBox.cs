@@ -152,22 +152,22 @@ namespace Syncfusion.Windows.Forms.Tools
             double number = 0.0;
            
             
-                string toBeVarified = string.Empty;
+                string toBeVerified = string.Empty;
                 string result = string.Empty;
 
                 if (startPosition < formattedText.Length)
                 {
-                    toBeVarified = formattedText.Substring(0, startPosition) +
+                    toBeVerified = formattedText.Substring(0, startPosition) +
                         formattedText.Substring(startPosition);
                 }
                 else
                 {
-                    toBeVarified = formattedText;
+                    toBeVerified = formattedText;
                 }
 
                 try
                 {
-                    result = RemoveFormatting(toBeVarified);
+                    result = RemoveFormatting(toBeVerified);
 
                     // Text that becomes empty once formatting is removed is treated as zero.
                     if (result == string.Empty)
