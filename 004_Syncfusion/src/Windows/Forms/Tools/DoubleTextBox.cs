@@ -441,7 +441,7 @@ namespace Syncfusion.Windows.Forms.Tools
 
             // An out-of-range value is ignored without any message: the text, the stored value and
             // the sign stay unchanged and no event is raised.
-            if (this.IsValid((double)newValue))
+            if (this.IsValid(newValue))
             {
                 this.IsNegative = newValue < 0.0;
 
@@ -661,8 +661,7 @@ namespace Syncfusion.Windows.Forms.Tools
 
             // Only a boxed double passes; a boxed int or decimal returns false. This matches the
             // unboxing cast in SetValue.
-            bool bIsAssignable = typeof(System.Double).IsAssignableFrom(val.GetType());
-            return bIsAssignable;
+            return typeof(System.Double).IsAssignableFrom(val.GetType());
         }
 
         /// <summary>

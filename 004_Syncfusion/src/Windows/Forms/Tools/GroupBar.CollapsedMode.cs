@@ -962,8 +962,7 @@ namespace Syncfusion.Windows.Forms.Tools
                 size.Height += 9;
             }
             size.Width += delta;
-            Point loc = this.Location;
-            loc = PointToScreen(Point.Empty);
+            Point loc = PointToScreen(Point.Empty);
             if (RightToLeft != RightToLeft.Yes)
             {
                 // By default the popup opens against the right edge of the bar, overlapping it by

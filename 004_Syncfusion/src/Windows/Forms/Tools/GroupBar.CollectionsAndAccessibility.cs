@@ -1052,7 +1052,7 @@ namespace Syncfusion.Windows.Forms.Tools
 				//Find last visible groupbar item in configure bar (when going shift+tab).
 				for (int i = groupBarControl.GroupBarItems.Count - 1; i >= 0; i--)
 				{
-                    GroupBarItem barItem = groupBarControl.GroupBarItems[i] as GroupBarItem;
+                    GroupBarItem barItem = groupBarControl.GroupBarItems[i];
 
 					if (barItem.Visible)
 						return groupBarControl.ItemAccessibleObjects[i];
@@ -1063,7 +1063,7 @@ namespace Syncfusion.Windows.Forms.Tools
 				//Find last visible groupbar item, not in navpane (when going keyup).
 				for (int i = groupBarControl.GroupBarItems.Count - 1; i >= 0; i--)
 				{
-					GroupBarItem barItem = groupBarControl.GroupBarItems[i] as GroupBarItem;
+					GroupBarItem barItem = groupBarControl.GroupBarItems[i];
 
 					if (barItem.Visible && !barItem.InNavigationPane)
 						return groupBarControl.ItemAccessibleObjects[i];

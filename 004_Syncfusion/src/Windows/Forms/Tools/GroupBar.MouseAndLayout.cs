@@ -818,7 +818,7 @@ namespace Syncfusion.Windows.Forms.Tools
 					// Example: a 16x16 icon in a 24-pixel bar gives 20x20.
 					nImageHeight = rcbar.Height - 4;
 					float imgScale = (float)nImageHeight / size.Height;
-					nImageWidth = (int)((float)imgScale * size.Width);
+					nImageWidth = (int)(imgScale * size.Width);
 				}
 
 				// Get the absolute height...
@@ -891,7 +891,7 @@ namespace Syncfusion.Windows.Forms.Tools
 						{
 							// Moving the text down sets YChanged. CalcTextRect reads it on the
 							// next layout pass.
-							rctext.Y += (int)(ImageHeight / 2);
+							rctext.Y += ImageHeight / 2;
 							group.YChanged = true;
 						}
 						else
@@ -913,13 +913,13 @@ namespace Syncfusion.Windows.Forms.Tools
 						if (bAbsHeight)
 						{
 							// shift the textrectangle down...
-							rctext.Y += (int)(ImageHeight / 2);
+							rctext.Y += ImageHeight / 2;
 							group.YChanged = true;
 						}
 						else
 						{
 							//shift the text rectangle right...
-							rctext.X += (int)(ImageWidth / 2);
+							rctext.X += ImageWidth / 2;
 							group.YChanged = false;
 						}
 					}
@@ -931,7 +931,7 @@ namespace Syncfusion.Windows.Forms.Tools
 					{
 						if (bAbsHeight)
 						{
-							rctext.Y += (int)(ImageHeight / 2);
+							rctext.Y += ImageHeight / 2;
 							group.YChanged = true;
 						}
 						else

@@ -518,7 +518,7 @@ namespace Syncfusion.Windows.Forms.Tools
 			{
 
 				if (((activeItemsList[nSelectedItem] as GroupBarItem).Client != null) &&
-					((object) (activeItemsList[nSelectedItem] as GroupBarItem).Client == (object) e.Control)) 
+					((activeItemsList[nSelectedItem] as GroupBarItem).Client == e.Control)) 
 				{
 
 					(activeItemsList[nSelectedItem] as GroupBarItem).Client = null;

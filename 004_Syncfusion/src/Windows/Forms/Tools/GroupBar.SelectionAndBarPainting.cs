@@ -494,24 +494,22 @@ namespace Syncfusion.Windows.Forms.Tools
 			if (oldselgroup.Client != null)
 			{
 				Control oldctrl = oldselgroup.Client;
-				(oldctrl.GetType()).GetProperty("BorderStyle");
 				PropertyInfo pi = (oldctrl.GetType()).GetProperty("BorderStyle");
 				if (pi != null)
 				{
 					oldselschg = pi.GetValue(oldctrl, new object[]{});
-					(oldctrl.GetType()).GetProperty("BorderStyle").SetValue(oldctrl, BorderStyle.None, new object[]{});
+					pi.SetValue(oldctrl, BorderStyle.None, new object[]{});
 					oldctrl.Refresh();
 				}
 			}
 			if (newselgroup.Client != null)
 			{
 				Control newctrl = newselgroup.Client;
-				(newctrl.GetType()).GetProperty("BorderStyle");
 				PropertyInfo pi = newctrl.GetType().GetProperty("BorderStyle");
 				if (pi != null)
 				{
 					newselschg = pi.GetValue(newctrl, new object[]{});
-					(newctrl.GetType()).GetProperty("BorderStyle").SetValue(newctrl, BorderStyle.None, new object[]{});
+					pi.SetValue(newctrl, BorderStyle.None, new object[]{});
 					newctrl.Refresh();
 				}
 			}

@@ -652,7 +652,7 @@ namespace Syncfusion.Windows.Forms.Tools
 				}
 				if(image != null)
 				{
-					RectangleF imgRect= new RectangleF(0,0,(float)image.Width,(float)image.Height);
+					RectangleF imgRect= new RectangleF(0,0,image.Width,image.Height);
 					// Draw the image stuffs
 					DrawImageStateHelper(gph,image,rcicon,imgRect,item.Enabled);
 				

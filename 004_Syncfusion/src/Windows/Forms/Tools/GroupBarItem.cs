@@ -962,7 +962,7 @@ namespace Syncfusion.Windows.Forms.Tools
 		[Syncfusion.Documentation.DocumentationExcludeAttribute]
 		EventDescriptorCollection ICustomTypeDescriptor.GetEvents(Attribute[] attributes)
 		{
-			return (TypeDescriptor.GetEvents(this, attributes, true)); ;
+			return (TypeDescriptor.GetEvents(this, attributes, true));
 		}
 
 		/// <summary>
