@@ -343,7 +343,7 @@ namespace Syncfusion.Windows.Forms
             }
             set
             {
-                if((object)m_captionFont != value)
+                if(m_captionFont != value)
                 {
                     m_captionFont = value;
                    UpdateFrame();
@@ -893,7 +893,6 @@ namespace Syncfusion.Windows.Forms
                 else
                 {
                     GraphicsState state = g.Save();
-                    Point location = this.Location;
                     g.TranslateTransform(-1.0f, 0.0f);
                     g.FillRectangle(brush, ClientRectangle);
                     g.Restore(state);
@@ -977,7 +976,7 @@ namespace Syncfusion.Windows.Forms
             {
                 NativeMethods.RECT rc = new NativeMethods.RECT();
 
-                NativeMethods.GetWindowRect((int)(IntPtr)Handle, ref rc);
+                NativeMethods.GetWindowRect((int)Handle, ref rc);
 
                 // clip the window region
                 if(m.WParam.ToInt32() != 1)
@@ -1241,8 +1240,8 @@ namespace Syncfusion.Windows.Forms
                     // MDI child buttons, other than the form's own help button, act on the active
                     // MDI child; the rest act on this form.
                     Form form =  ((button >= SB__MAX) && (button != SB_HELPBUTTON)) 
-                        ? (Form)ActiveMdiChild 
-                        : (Form)this;
+                        ? ActiveMdiChild 
+                        : this;
                     if(form != null && form.IsHandleCreated)
                     {            
                         // The system command is posted through BeginInvoke so it runs after this
@@ -1415,7 +1414,7 @@ namespace Syncfusion.Windows.Forms
 
             // Only the eight sizing edges get a cursor here; every other hit code, the caption
             // included, falls back to the default handling.
-            switch(NativeMethods.LOWORD((int)(IntPtr)m.LParam))
+            switch(NativeMethods.LOWORD((int)m.LParam))
             {
                 case NativeMethods.HTTOP:
                 case NativeMethods.HTBOTTOM:
@@ -1450,7 +1449,7 @@ namespace Syncfusion.Windows.Forms
         {
             // The low four bits of a system command are used by the system, so they are masked off
             // before the command is compared.
-            int command = (int)(IntPtr)m.WParam & 0xFFF0;
+            int command = (int)m.WParam & 0xFFF0;
 
             switch(command)
             {
@@ -1539,7 +1538,7 @@ namespace Syncfusion.Windows.Forms
                 if(FormBorderStyle != FormBorderStyle.None)
                 {
                     NativeMethods.RECT rc = new NativeMethods.RECT();
-                    NativeMethods.GetWindowRect((int)(IntPtr)hWnd, ref rc);
+                    NativeMethods.GetWindowRect((int)hWnd, ref rc);
                     if(!IsMaximized)
                     {
                         // The extra pixel on width and height is needed because a region excludes
@@ -1622,7 +1621,7 @@ namespace Syncfusion.Windows.Forms
             if(WindowState == FormWindowState.Normal)
             {
                 NativeMethods.RECT rc = new NativeMethods.RECT();
-                NativeMethods.GetWindowRect((int)(IntPtr)Handle, ref rc);
+                NativeMethods.GetWindowRect((int)Handle, ref rc);
                 path = GetFormPath(rc.Width, rc.Height);
             }
             return path;
@@ -1681,7 +1680,7 @@ namespace Syncfusion.Windows.Forms
         private int GetHitTest(int x, int y)
         {
             NativeMethods.RECT rc = new NativeMethods.RECT();
-            NativeMethods.GetWindowRect((int)(IntPtr)Handle, ref rc);
+            NativeMethods.GetWindowRect((int)Handle, ref rc);
 
             if(NativeMethods.PtInRect(ref rc, new NativeMethods.POINT(x, y)))
             {
@@ -1775,7 +1774,7 @@ namespace Syncfusion.Windows.Forms
         private int GetButtonId(Point pt)
         {
             NativeMethods.RECT rc = new NativeMethods.RECT();
-            NativeMethods.GetWindowRect((int)(IntPtr)Handle, ref rc);
+            NativeMethods.GetWindowRect((int)Handle, ref rc);
 
             int x = pt.X - rc.left;
             int y = pt.Y - rc.top;
