@@ -16,6 +16,7 @@ namespace Syncfusion.Windows.Forms.Tools
     using Syncfusion.Windows.Forms.Tools.Design;
     using Syncfusion.Windows.Forms;
     using Syncfusion.Drawing;
+    using Syncfusion.Runtime.InteropServices;
     #endregion
 
     /// <summary>
@@ -190,7 +191,7 @@ namespace Syncfusion.Windows.Forms.Tools
         /// </summary>
         [Description("Gets or sets the width of the collapsed GroupBar."),
         Category("Appearance"),
-        DefaultValue(32)]
+        DefaultValue(c_nDefaultCollapsedWidth)]
         public int CollapsedWidth
         {
             get
@@ -792,11 +793,11 @@ namespace Syncfusion.Windows.Forms.Tools
         {
             get
             {
-                Size size = new Size(18, 18);
+                Size size = new Size(c_nCollapseButtonWidth, c_nCollapseButtonHeight);
                 // The 18x18 button sits 5 pixels from the top and from the right edge, or from the
                 // left edge in right to left layout.
-                int x = (this.RightToLeft != RightToLeft.Yes) ? (Width - size.Width - 5) : 5;
-                Point p = new Point(x, 5);
+                int x = (this.RightToLeft != RightToLeft.Yes) ? (Width - size.Width - c_nCollapseButtonPadRight) : c_nCollapseButtonPadRight;
+                Point p = new Point(x, c_nCollapseButtonPadTop);
                 return new Rectangle(p, size);
             }
         }
@@ -1377,7 +1378,7 @@ namespace Syncfusion.Windows.Forms.Tools
         {
             int nMsg = m.Msg;
             // WM_CAPTURECHANGED is observed and then still passed to the base handler.
-            if (nMsg == 0x0215) //WM_CAPTURECHANGED
+            if (nMsg == NativeMethods.WM_CAPTURECHANGED)
             {
                 OnCaptureChanged();
             }

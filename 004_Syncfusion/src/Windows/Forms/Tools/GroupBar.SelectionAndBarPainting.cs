@@ -79,7 +79,7 @@ namespace Syncfusion.Windows.Forms.Tools
 		[DocumentationExcludeAttribute]
 		protected readonly StringFormat m_sfmtHeaderTextFormat = new StringFormat( StringFormat.GenericDefault );
 
-		private int m_nCollapsedWidth = 32;
+		private int m_nCollapsedWidth = c_nDefaultCollapsedWidth;
 		private string m_sCollapsedText = c_sDefaultCollapsedText;
 		private Image m_collapseImage = s_defaultCollapseImage;
 		private Image m_expandImage = s_defaultExpandImage;
