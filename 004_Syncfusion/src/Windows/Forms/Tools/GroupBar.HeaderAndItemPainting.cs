@@ -510,17 +510,17 @@ namespace Syncfusion.Windows.Forms.Tools
       // height.
       if (bPressed)
       {
-        rcbar.X += 1;
-        rcbar.Y += 1;
-        rcbar.Width -= 3;
-        rcbar.Height -= 3;
+        rcbar.X += c_nPressedOffset;
+        rcbar.Y += c_nPressedOffset;
+        rcbar.Width -= c_nPressedGroupBarItemBorders;
+        rcbar.Height -= c_nPressedGroupBarItemBorders;
       }
       else
       {
-        rcbar.X += 1;
-        rcbar.Y += 1;
-        rcbar.Width -= 3;
-        rcbar.Height -= 3;
+        rcbar.X += c_nOffset;
+        rcbar.Y += c_nOffset;
+        rcbar.Width -= c_nGroupBarItemBorders;
+        rcbar.Height -= c_nGroupBarItemBorders;
       }
 
     }

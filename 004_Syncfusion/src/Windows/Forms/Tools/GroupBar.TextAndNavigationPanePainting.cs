@@ -120,27 +120,27 @@ namespace Syncfusion.Windows.Forms.Tools
 				pressedEffect = true;
 				if(gbi.LargeImageMode)
 				{
-					rcbar.X +=1;
-					rcbar.Y +=1;
-					rcbar.Width -=3;
-					rcbar.Height -=3;
+					rcbar.X +=c_nPressedOffset;
+					rcbar.Y +=c_nPressedOffset;
+					rcbar.Width -=c_nPressedGroupBarItemBorders;
+					rcbar.Height -=c_nPressedGroupBarItemBorders;
 				}
 				else 
 				{
-					rcbar.X +=1;
-					rcbar.Y +=1;
-					rcbar.Width -=3;
-					rcbar.Height -=3;
+					rcbar.X +=c_nPressedOffset;
+					rcbar.Y +=c_nPressedOffset;
+					rcbar.Width -=c_nPressedGroupBarItemBorders;
+					rcbar.Height -=c_nPressedGroupBarItemBorders;
 				}
 			}
 			else
 			{
 				// Every branch shrinks the rectangle the same way: 1 pixel in from the top-left
 				// and 3 off the size. For example, 100x30 at (0,0) becomes 97x27 at (1,1).
-				rcbar.X +=1;
-				rcbar.Y +=1;
-				rcbar.Width -=3;
-				rcbar.Height -=3;
+				rcbar.X +=c_nOffset;
+				rcbar.Y +=c_nOffset;
+				rcbar.Width -=c_nGroupBarItemBorders;
+				rcbar.Height -=c_nGroupBarItemBorders;
 			}
 
 			Rectangle rcTextArea = rcbar;
