@@ -845,7 +845,7 @@ namespace Syncfusion.Windows.Forms.Tools
       {
 
         case TextAlignment.Left:
-          rc.X = rcbar.X + 4;
+          rc.X = rcbar.X + nTxtOffset;
 
           if (group.Icon != null)
             rc.X += iconSize + 4;
@@ -857,7 +857,7 @@ namespace Syncfusion.Windows.Forms.Tools
             rc.X += (iconSize + 4) / 2;
           break;
         case TextAlignment.Right:
-          rc.X = rcbar.X + (rcbar.Width - 4 - w);
+          rc.X = rcbar.X + (rcbar.Width - nTxtOffset - w);
           break;
       }
       rc.Width = w;

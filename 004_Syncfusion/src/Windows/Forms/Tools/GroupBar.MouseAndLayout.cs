@@ -881,9 +881,9 @@ namespace Syncfusion.Windows.Forms.Tools
 			{
 				case TextAlignment.Left:
 					if(ImageWidth == 0 || ImageHeight == 0)
-						rctext.X = rcbar.X + 4;
+						rctext.X = rcbar.X + nTxtOffset;
 					else
-						rctext.X = rcbar.X + 4 + group.Padding;
+						rctext.X = rcbar.X + nTxtOffset + group.Padding;
 					// handle Y coordinate...
 					if (!bNullImageAndIcon)
 					{
