@@ -224,10 +224,10 @@ namespace Syncfusion.Windows.Forms.Tools
       if (XPThemes.IsThemedOS && XPThemes.IsThemeActive && this.UseThemedDrawing)
       {
         //prepare the Theme Drawn
-        int ni = (state == ButtonState.Pushed ? 3 : 1);
+        int nStateID = (state == ButtonState.Pushed ? 3 : 1);
         tdButton.DrawMirrored = false;
         tdButton.DrawThemeBackground(gfxTarget, 1,
-          ni, rcbounds);
+          nStateID, rcbounds);
         //draw highlight
         if (this.bBarHighlight && this.bHighlight && this.eButtonsState == 0 && this.nHighlightItem >= 0 && item.Equals(this.activeItemsList[this.nHighlightItem]))
           tdButton.DrawThemeBackground(gfxTarget, 1, 2, rcbounds);

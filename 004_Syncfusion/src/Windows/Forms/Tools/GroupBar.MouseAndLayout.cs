@@ -160,7 +160,7 @@ namespace Syncfusion.Windows.Forms.Tools
 
 			// Give the user a chance to modify the context menu provided...
 			InitializeNavigationButtonMenu(menu);
-			// Handlers of NavigationPaneButtonClick get the menu after the More/Fewer entries are
+			// Handlers of NavigationPaneDropDownClick get the menu after the More/Fewer entries are
 			// added, so they can change or extend it.
 			NavigationPaneDropDownClickEventArgs e = new NavigationPaneDropDownClickEventArgs(menu);
 			OnNavigationPaneButtonClick(e);

@@ -486,8 +486,8 @@ namespace Syncfusion.Windows.Forms.Tools
 			else
 				bound1 = Bounds.Height;
 
-			object newselschg = null;
-			object oldselschg = null;
+			object newBorderStyle = null;
+			object oldBorderStyle = null;
 			// The client border is switched off by reflection during the slide and the old value
 			// is kept so it can be put back afterwards; controls without a BorderStyle property
 			// are left as they are.
@@ -497,7 +497,7 @@ namespace Syncfusion.Windows.Forms.Tools
 				PropertyInfo pi = (oldctrl.GetType()).GetProperty("BorderStyle");
 				if (pi != null)
 				{
-					oldselschg = pi.GetValue(oldctrl, new object[]{});
+					oldBorderStyle = pi.GetValue(oldctrl, new object[]{});
 					pi.SetValue(oldctrl, BorderStyle.None, new object[]{});
 					oldctrl.Refresh();
 				}
@@ -508,7 +508,7 @@ namespace Syncfusion.Windows.Forms.Tools
 				PropertyInfo pi = newctrl.GetType().GetProperty("BorderStyle");
 				if (pi != null)
 				{
-					newselschg = pi.GetValue(newctrl, new object[]{});
+					newBorderStyle = pi.GetValue(newctrl, new object[]{});
 					pi.SetValue(newctrl, BorderStyle.None, new object[]{});
 					newctrl.Refresh();
 				}
@@ -576,14 +576,14 @@ namespace Syncfusion.Windows.Forms.Tools
 				Control oldctrl = oldselgroup.Client;
 				PropertyInfo pi = (oldctrl.GetType()).GetProperty("BorderStyle");
 				if (pi != null)
-					pi.SetValue(oldctrl, oldselschg, new object[]{});
+					pi.SetValue(oldctrl, oldBorderStyle, new object[]{});
 			}
 			if (newselgroup.Client != null)
 			{
 				Control newctrl = newselgroup.Client;
 				PropertyInfo pi = (newctrl.GetType()).GetProperty("BorderStyle");
 				if (pi != null)
-					pi.SetValue(newctrl, newselschg, new object[]{});
+					pi.SetValue(newctrl, newBorderStyle, new object[]{});
 			}
 			// The old client is hidden last, after it no longer covers any of the shared area.
 			if (oldselgroup.Client != null)
@@ -747,10 +747,10 @@ namespace Syncfusion.Windows.Forms.Tools
 					try
 					{
 						hdc = virGfx.GetHdc();
-						NativeMethods.DrawEdgeBorder flags = NativeMethods.DrawEdgeBorder.BDR_SUNKEN;
-						NativeMethods.DrawEdgeFlags substen = NativeMethods.DrawEdgeFlags.BF_ALL;
+						NativeMethods.DrawEdgeBorder edge = NativeMethods.DrawEdgeBorder.BDR_SUNKEN;
+						NativeMethods.DrawEdgeFlags edgeFlags = NativeMethods.DrawEdgeFlags.BF_ALL;
 						NativeMethods.RECT prc = new NativeMethods.RECT(drawer.VirtualBounds);
-						NativeMethods.DrawEdge(hdc, ref prc, flags, substen) ;
+						NativeMethods.DrawEdge(hdc, ref prc, edge, edgeFlags) ;
 					}
 					finally
 					{
