@@ -343,7 +343,7 @@ namespace Syncfusion.Windows.Forms
             }
             set
             {
-                if((object)m_captionFont != value)
+                if(m_captionFont != value)
                 {
                     m_captionFont = value;
                    UpdateFrame();
@@ -852,7 +852,7 @@ namespace Syncfusion.Windows.Forms
                         break;
 
                     case NativeMethods.WM_CONTEXTMENU:
-                        if(OnWmCotextMenu(ref m))
+                        if(OnWmContextMenu(ref m))
                             return;
                         break;
 
@@ -893,7 +893,6 @@ namespace Syncfusion.Windows.Forms
                 else
                 {
                     GraphicsState state = g.Save();
-                    Point location = this.Location;
                     g.TranslateTransform(-1.0f, 0.0f);
                     g.FillRectangle(brush, ClientRectangle);
                     g.Restore(state);
@@ -977,7 +976,7 @@ namespace Syncfusion.Windows.Forms
             {
                 NativeMethods.RECT rc = new NativeMethods.RECT();
 
-                NativeMethods.GetWindowRect((int)(IntPtr)Handle, ref rc);
+                NativeMethods.GetWindowRect((int)Handle, ref rc);
 
                 // clip the window region
                 if(m.WParam.ToInt32() != 1)
@@ -1241,8 +1240,8 @@ namespace Syncfusion.Windows.Forms
                     // MDI child buttons, other than the form's own help button, act on the active
                     // MDI child; the rest act on this form.
                     Form form =  ((button >= SB__MAX) && (button != SB_HELPBUTTON)) 
-                        ? (Form)ActiveMdiChild 
-                        : (Form)this;
+                        ? ActiveMdiChild 
+                        : this;
                     if(form != null && form.IsHandleCreated)
                     {            
                         // The system command is posted through BeginInvoke so it runs after this
@@ -1415,7 +1414,7 @@ namespace Syncfusion.Windows.Forms
 
             // Only the eight sizing edges get a cursor here; every other hit code, the caption
             // included, falls back to the default handling.
-            switch(NativeMethods.LOWORD((int)(IntPtr)m.LParam))
+            switch(NativeMethods.LOWORD((int)m.LParam))
             {
                 case NativeMethods.HTTOP:
                 case NativeMethods.HTBOTTOM:
@@ -1450,7 +1449,7 @@ namespace Syncfusion.Windows.Forms
         {
             // The low four bits of a system command are used by the system, so they are masked off
             // before the command is compared.
-            int command = (int)(IntPtr)m.WParam & 0xFFF0;
+            int command = (int)m.WParam & 0xFFF0;
 
             switch(command)
             {
@@ -1465,7 +1464,7 @@ namespace Syncfusion.Windows.Forms
             return false;
         }
 
-        private bool OnWmCotextMenu(ref Message m)
+        private bool OnWmContextMenu(ref Message m)
         {
             // Show system context menu when right-clicked on
             // the captin area.
@@ -1539,7 +1538,7 @@ namespace Syncfusion.Windows.Forms
                 if(FormBorderStyle != FormBorderStyle.None)
                 {
                     NativeMethods.RECT rc = new NativeMethods.RECT();
-                    NativeMethods.GetWindowRect((int)(IntPtr)hWnd, ref rc);
+                    NativeMethods.GetWindowRect((int)hWnd, ref rc);
                     if(!IsMaximized)
                     {
                         // The extra pixel on width and height is needed because a region excludes
@@ -1622,7 +1621,7 @@ namespace Syncfusion.Windows.Forms
             if(WindowState == FormWindowState.Normal)
             {
                 NativeMethods.RECT rc = new NativeMethods.RECT();
-                NativeMethods.GetWindowRect((int)(IntPtr)Handle, ref rc);
+                NativeMethods.GetWindowRect((int)Handle, ref rc);
                 path = GetFormPath(rc.Width, rc.Height);
             }
             return path;
@@ -1681,7 +1680,7 @@ namespace Syncfusion.Windows.Forms
         private int GetHitTest(int x, int y)
         {
             NativeMethods.RECT rc = new NativeMethods.RECT();
-            NativeMethods.GetWindowRect((int)(IntPtr)Handle, ref rc);
+            NativeMethods.GetWindowRect((int)Handle, ref rc);
 
             if(NativeMethods.PtInRect(ref rc, new NativeMethods.POINT(x, y)))
             {
@@ -1775,7 +1774,7 @@ namespace Syncfusion.Windows.Forms
         private int GetButtonId(Point pt)
         {
             NativeMethods.RECT rc = new NativeMethods.RECT();
-            NativeMethods.GetWindowRect((int)(IntPtr)Handle, ref rc);
+            NativeMethods.GetWindowRect((int)Handle, ref rc);
 
             int x = pt.X - rc.left;
             int y = pt.Y - rc.top;
@@ -2183,9 +2182,9 @@ namespace Syncfusion.Windows.Forms
                 default:
                     // The managed color scheme has a negative value,
                     // so it is drawn with the Blue button images.
-                    int iColorSheme = (int)m_theme < 0 
+                    int iColorScheme = (int)m_theme < 0 
                         ? (int)Office2007Theme.Blue : (int)m_theme;
-                    image = m_systemButtons.Images[iColorSheme * 4 + 
+                    image = m_systemButtons.Images[iColorScheme * 4 + 
                         (buttonID & 0x0F)];
                     break;
             }
@@ -2380,7 +2379,7 @@ namespace Syncfusion.Windows.Forms
                 bool bRightToLeft = m_form.IsRightToLeft;
                 // Example: with 16x16 small icons, buttons are 19 wide and 18 high.
                 int buttonWidth = (ic.Width & (~1)) + 3;
-                int iconWdh = ic.Height + 2;
+                int buttonHeight = ic.Height + 2;
 
                 int sysBorderWidth = SysBorderWidth;
                 int padding = sysBorderWidth + FRAME_PADDING;
@@ -2388,12 +2387,12 @@ namespace Syncfusion.Windows.Forms
                 if(!bFrameStyleNone)
                 {
                     Font captionFont = m_form.CaptionFont;
-                    int dpi = captionFont.Height;
+                    int fontHeight = captionFont.Height;
                     // A font made from the system metrics belongs to this layout alone.
                     if(m_form.m_captionFont == null)
                         captionFont.Dispose();
 
-                    int h = Math.Max(dpi, iconWdh);
+                    int h = Math.Max(fontHeight, buttonHeight);
 
                     // The title is never lower than the system caption and fits the text or icon
                     // plus padding and the separator.
@@ -2403,9 +2402,9 @@ namespace Syncfusion.Windows.Forms
 
                     // A minimized window is centered on its own height; otherwise the buttons are
                     // centered in the title between the system border and the separator.
-                    int iconTop = m_form.IsMinimized ? (height - iconWdh) / 2 : 
+                    int iconTop = m_form.IsMinimized ? (height - buttonHeight) / 2 : 
                         sysBorderWidth + (m_titleHeight - sysBorderWidth 
-                        - SEPARATOR_WIDTH - iconWdh) / 2;
+                        - SEPARATOR_WIDTH - buttonHeight) / 2;
 
                     int x = padding;
                     int right = width - padding;
@@ -2431,7 +2430,7 @@ namespace Syncfusion.Windows.Forms
 
                         m_rcClose.Y = iconTop;
                         m_rcClose.Width = buttonWidth;
-                        m_rcClose.Height = iconWdh;
+                        m_rcClose.Height = buttonHeight;
                         if(bRightToLeft)
                         {
                             m_rcClose.X = x;
@@ -2520,7 +2519,7 @@ namespace Syncfusion.Windows.Forms
                                         padding : width - padding - buttonWidth;
                                     m_rcMdiClose.Y = m_captionHeight;
                                     m_rcMdiClose.Width = buttonWidth;
-                                    m_rcMdiClose.Height = iconWdh;
+                                    m_rcMdiClose.Height = buttonHeight;
 
                                     if(child.MaximizeBox || child.MinimizeBox)
                                     {
@@ -2551,7 +2550,7 @@ namespace Syncfusion.Windows.Forms
                                 // The MDI menu row adds a button height and a separator to the
                                 // caption, so WM_NCCALCSIZE moves the client area down by that
                                 // much.
-                                m_captionHeight += iconWdh + SEPARATOR_WIDTH;
+                                m_captionHeight += buttonHeight + SEPARATOR_WIDTH;
                             }
                         }
                     }

@@ -160,7 +160,7 @@ namespace Syncfusion.Windows.Forms.Tools
 
 			// Give the user a chance to modify the context menu provided...
 			InitializeNavigationButtonMenu(menu);
-			// Handlers of NavigationPaneButtonClick get the menu after the More/Fewer entries are
+			// Handlers of NavigationPaneDropDownClick get the menu after the More/Fewer entries are
 			// added, so they can change or extend it.
 			NavigationPaneDropDownClickEventArgs e = new NavigationPaneDropDownClickEventArgs(menu);
 			OnNavigationPaneButtonClick(e);
@@ -613,8 +613,8 @@ namespace Syncfusion.Windows.Forms.Tools
 			if(client == null|| !(client is IIntegratedScrollClient))
 				return false;
 
-			IIntegratedScrollClient client2 = client as IIntegratedScrollClient;
-			return client2.IsUpScrollButtonEnabled();
+			IIntegratedScrollClient scrollClient = client as IIntegratedScrollClient;
+			return scrollClient.IsUpScrollButtonEnabled();
 		}
 	
 		/// <summary>
@@ -632,8 +632,8 @@ namespace Syncfusion.Windows.Forms.Tools
 			if(client == null|| !(client is IIntegratedScrollClient))
 				return false;
 
-			IIntegratedScrollClient client2 = client as IIntegratedScrollClient;
-			return client2.IsDownScrollButtonEnabled();
+			IIntegratedScrollClient scrollClient = client as IIntegratedScrollClient;
+			return scrollClient.IsDownScrollButtonEnabled();
 		}
 
 		/// <summary>
@@ -672,14 +672,14 @@ namespace Syncfusion.Windows.Forms.Tools
 			if(client == null|| !(client is IIntegratedScrollClient))
 				return;
 
-			IIntegratedScrollClient client2 = client as IIntegratedScrollClient;
+			IIntegratedScrollClient scrollClient = client as IIntegratedScrollClient;
 			if(bupscrllbttn)
 			{
-				client2.UpScrollButtonPressed();
+				scrollClient.UpScrollButtonPressed();
 			}
 			else
 			{
-				client2.DownScrollButtonPressed();
+				scrollClient.DownScrollButtonPressed();
 			}
 		}
 
@@ -817,8 +817,8 @@ namespace Syncfusion.Windows.Forms.Tools
 					// A small icon is scaled to the bar height minus 4, keeping its aspect ratio.
 					// Example: a 16x16 icon in a 24-pixel bar gives 20x20.
 					nImageHeight = rcbar.Height - 4;
-					float fetiopica = (float)nImageHeight / size.Height;
-					nImageWidth = (int)((float)fetiopica * size.Width);
+					float imgScale = (float)nImageHeight / size.Height;
+					nImageWidth = (int)(imgScale * size.Width);
 				}
 
 				// Get the absolute height...
@@ -881,9 +881,9 @@ namespace Syncfusion.Windows.Forms.Tools
 			{
 				case TextAlignment.Left:
 					if(ImageWidth == 0 || ImageHeight == 0)
-						rctext.X = rcbar.X + 4;
+						rctext.X = rcbar.X + nTxtOffset;
 					else
-						rctext.X = rcbar.X + 4 + group.Padding;
+						rctext.X = rcbar.X + nTxtOffset + group.Padding;
 					// handle Y coordinate...
 					if (!bNullImageAndIcon)
 					{
@@ -891,7 +891,7 @@ namespace Syncfusion.Windows.Forms.Tools
 						{
 							// Moving the text down sets YChanged. CalcTextRect reads it on the
 							// next layout pass.
-							rctext.Y += (int)(ImageHeight / 2);
+							rctext.Y += ImageHeight / 2;
 							group.YChanged = true;
 						}
 						else
@@ -913,13 +913,13 @@ namespace Syncfusion.Windows.Forms.Tools
 						if (bAbsHeight)
 						{
 							// shift the textrectangle down...
-							rctext.Y += (int)(ImageHeight / 2);
+							rctext.Y += ImageHeight / 2;
 							group.YChanged = true;
 						}
 						else
 						{
 							//shift the text rectangle right...
-							rctext.X += (int)(ImageWidth / 2);
+							rctext.X += ImageWidth / 2;
 							group.YChanged = false;
 						}
 					}
@@ -931,7 +931,7 @@ namespace Syncfusion.Windows.Forms.Tools
 					{
 						if (bAbsHeight)
 						{
-							rctext.Y += (int)(ImageHeight / 2);
+							rctext.Y += ImageHeight / 2;
 							group.YChanged = true;
 						}
 						else

@@ -120,30 +120,30 @@ namespace Syncfusion.Windows.Forms.Tools
 				pressedEffect = true;
 				if(gbi.LargeImageMode)
 				{
-					rcbar.X +=1;
-					rcbar.Y +=1;
-					rcbar.Width -=3;
-					rcbar.Height -=3;
+					rcbar.X +=c_nPressedOffset;
+					rcbar.Y +=c_nPressedOffset;
+					rcbar.Width -=c_nPressedGroupBarItemBorders;
+					rcbar.Height -=c_nPressedGroupBarItemBorders;
 				}
 				else 
 				{
-					rcbar.X +=1;
-					rcbar.Y +=1;
-					rcbar.Width -=3;
-					rcbar.Height -=3;
+					rcbar.X +=c_nPressedOffset;
+					rcbar.Y +=c_nPressedOffset;
+					rcbar.Width -=c_nPressedGroupBarItemBorders;
+					rcbar.Height -=c_nPressedGroupBarItemBorders;
 				}
 			}
 			else
 			{
 				// Every branch shrinks the rectangle the same way: 1 pixel in from the top-left
 				// and 3 off the size. For example, 100x30 at (0,0) becomes 97x27 at (1,1).
-				rcbar.X +=1;
-				rcbar.Y +=1;
-				rcbar.Width -=3;
-				rcbar.Height -=3;
+				rcbar.X +=c_nOffset;
+				rcbar.Y +=c_nOffset;
+				rcbar.Width -=c_nGroupBarItemBorders;
+				rcbar.Height -=c_nGroupBarItemBorders;
 			}
 
-			Rectangle rcclit = rcbar;
+			Rectangle rcTextArea = rcbar;
 			if (pressedEffect)
 			{
 				// Office2003 and Office2007 show pressed state through colour only. The other
@@ -152,16 +152,16 @@ namespace Syncfusion.Windows.Forms.Tools
 				if (vStyle != Syncfusion.Windows.Forms.VisualStyle.Office2003 && vStyle != Syncfusion.Windows.Forms.VisualStyle.Office2007)
 				{
 					if(mirrored)
-						rcclit.Offset(-1,1);
+						rcTextArea.Offset(-1,1);
 					else
-						rcclit.Offset(1,1);
+						rcTextArea.Offset(1,1);
 				}
 			}
 
-			Rectangle rc = CalcTextRect(gph, gbi, rcclit);
+			Rectangle rc = CalcTextRect(gph, gbi, rcTextArea);
             // When mirrored, the computed text rectangle can start left of the client area. It is
             // pulled back to the padded bar's left edge.
-            if (mirrored && rc.X < 0) rc.X = rcclit.X;
+            if (mirrored && rc.X < 0) rc.X = rcTextArea.X;
 
 			// A disabled item, or a disabled control, switches to the etched disabled text
 			// drawing.
@@ -652,7 +652,7 @@ namespace Syncfusion.Windows.Forms.Tools
 				}
 				if(image != null)
 				{
-					RectangleF imgRect= new RectangleF(0,0,(float)image.Width,(float)image.Height);
+					RectangleF imgRect= new RectangleF(0,0,image.Width,image.Height);
 					// Draw the image stuffs
 					DrawImageStateHelper(gph,image,rcicon,imgRect,item.Enabled);
 				
@@ -699,13 +699,13 @@ namespace Syncfusion.Windows.Forms.Tools
 			bool bMirrored = GetIsMirrored();
 
 			// draw the background.
-			Drawing2D.LinearGradientBrush bmgroundbrush = new Drawing2D.LinearGradientBrush(rcpane,
+			Drawing2D.LinearGradientBrush backgroundBrush = new Drawing2D.LinearGradientBrush(rcpane,
 				Office2003Colors.MenuMarginColorLight,
 				Office2003Colors.MenuMarginColorDark,
 				Drawing2D.LinearGradientMode.Vertical);
 
-			gph.FillRectangle(bmgroundbrush, rcpane);
-			bmgroundbrush.Dispose();
+			gph.FillRectangle(backgroundBrush, rcpane);
+			backgroundBrush.Dispose();
 
 			Rectangle rcbutton = GetDropDownButtonRectangle();
 

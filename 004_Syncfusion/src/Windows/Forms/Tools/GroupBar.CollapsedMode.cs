@@ -16,6 +16,7 @@ namespace Syncfusion.Windows.Forms.Tools
     using Syncfusion.Windows.Forms.Tools.Design;
     using Syncfusion.Windows.Forms;
     using Syncfusion.Drawing;
+    using Syncfusion.Runtime.InteropServices;
     #endregion
 
     /// <summary>
@@ -190,7 +191,7 @@ namespace Syncfusion.Windows.Forms.Tools
         /// </summary>
         [Description("Gets or sets the width of the collapsed GroupBar."),
         Category("Appearance"),
-        DefaultValue(32)]
+        DefaultValue(c_nDefaultCollapsedWidth)]
         public int CollapsedWidth
         {
             get
@@ -792,11 +793,11 @@ namespace Syncfusion.Windows.Forms.Tools
         {
             get
             {
-                Size size = new Size(18, 18);
+                Size size = new Size(c_nCollapseButtonWidth, c_nCollapseButtonHeight);
                 // The 18x18 button sits 5 pixels from the top and from the right edge, or from the
                 // left edge in right to left layout.
-                int x = (this.RightToLeft != RightToLeft.Yes) ? (Width - size.Width - 5) : 5;
-                Point p = new Point(x, 5);
+                int x = (this.RightToLeft != RightToLeft.Yes) ? (Width - size.Width - c_nCollapseButtonPadRight) : c_nCollapseButtonPadRight;
+                Point p = new Point(x, c_nCollapseButtonPadTop);
                 return new Rectangle(p, size);
             }
         }
@@ -949,9 +950,9 @@ namespace Syncfusion.Windows.Forms.Tools
 
             // The first popup height defaults to the client area height and is then kept for later
             // popups.
-            if (m_nItemPopupHeigth <= 0)
+            if (m_nItemPopupHeight <= 0)
             {
-                m_nItemPopupHeigth = rcClient.Height;
+                m_nItemPopupHeight = rcClient.Height;
             }
             Size size = GetPopupSize(item);
             // The 10 pixel delta is added to both sides, and a further 9 pixels of height when the
@@ -962,8 +963,7 @@ namespace Syncfusion.Windows.Forms.Tools
                 size.Height += 9;
             }
             size.Width += delta;
-            Point loc = this.Location;
-            loc = PointToScreen(Point.Empty);
+            Point loc = PointToScreen(Point.Empty);
             if (RightToLeft != RightToLeft.Yes)
             {
                 // By default the popup opens against the right edge of the bar, overlapping it by
@@ -987,15 +987,15 @@ namespace Syncfusion.Windows.Forms.Tools
             //See if we're still in good shape
             if (popupRect.Width < 15)
             {
-                int ScreenWidth = size.Width + this.Width;
+                int flipDistance = size.Width + this.Width;
                 if (RightToLeft == RightToLeft.Yes)
                 {
-                    loc.X += ScreenWidth;
+                    loc.X += flipDistance;
                     m_bPopupLocationFlippedX = false;
                 }
                 else
                 {
-                    loc.X -= ScreenWidth;
+                    loc.X -= flipDistance;
                     m_bPopupLocationFlippedX = true;
                 }
                 popupRect = new Rectangle(loc, size);
@@ -1030,7 +1030,7 @@ namespace Syncfusion.Windows.Forms.Tools
             }
             else
             {
-                size = new Size(m_nExpandedWidth, m_nItemPopupHeigth);
+                size = new Size(m_nExpandedWidth, m_nItemPopupHeight);
             }
             return size;
         }
@@ -1234,7 +1234,7 @@ namespace Syncfusion.Windows.Forms.Tools
                 // On close, the last popup size becomes the default for the next opening of any
                 // item that has no stored size.
                 m_nExpandedWidth = size.Width;
-                m_nItemPopupHeigth = size.Height;
+                m_nItemPopupHeight = size.Height;
                 HideItemClient(SelItem);
             }
         }
@@ -1378,7 +1378,7 @@ namespace Syncfusion.Windows.Forms.Tools
         {
             int nMsg = m.Msg;
             // WM_CAPTURECHANGED is observed and then still passed to the base handler.
-            if (nMsg == 0x0215) //WM_CAPTURECHANGED
+            if (nMsg == NativeMethods.WM_CAPTURECHANGED)
             {
                 OnCaptureChanged();
             }

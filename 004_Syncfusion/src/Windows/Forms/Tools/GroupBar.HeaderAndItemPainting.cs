@@ -224,10 +224,10 @@ namespace Syncfusion.Windows.Forms.Tools
       if (XPThemes.IsThemedOS && XPThemes.IsThemeActive && this.UseThemedDrawing)
       {
         //prepare the Theme Drawn
-        int ni = (state == ButtonState.Pushed ? 3 : 1);
+        int nStateID = (state == ButtonState.Pushed ? 3 : 1);
         tdButton.DrawMirrored = false;
         tdButton.DrawThemeBackground(gfxTarget, 1,
-          ni, rcbounds);
+          nStateID, rcbounds);
         //draw highlight
         if (this.bBarHighlight && this.bHighlight && this.eButtonsState == 0 && this.nHighlightItem >= 0 && item.Equals(this.activeItemsList[this.nHighlightItem]))
           tdButton.DrawThemeBackground(gfxTarget, 1, 2, rcbounds);
@@ -510,17 +510,17 @@ namespace Syncfusion.Windows.Forms.Tools
       // height.
       if (bPressed)
       {
-        rcbar.X += 1;
-        rcbar.Y += 1;
-        rcbar.Width -= 3;
-        rcbar.Height -= 3;
+        rcbar.X += c_nPressedOffset;
+        rcbar.Y += c_nPressedOffset;
+        rcbar.Width -= c_nPressedGroupBarItemBorders;
+        rcbar.Height -= c_nPressedGroupBarItemBorders;
       }
       else
       {
-        rcbar.X += 1;
-        rcbar.Y += 1;
-        rcbar.Width -= 3;
-        rcbar.Height -= 3;
+        rcbar.X += c_nOffset;
+        rcbar.Y += c_nOffset;
+        rcbar.Width -= c_nGroupBarItemBorders;
+        rcbar.Height -= c_nGroupBarItemBorders;
       }
 
     }
@@ -711,11 +711,11 @@ namespace Syncfusion.Windows.Forms.Tools
       }
       else
       {
-        this.LocateImageDestinationExpnaded(item, rc, bIsMirrored, ImageWidth, ref destRect);
+        this.LocateImageDestinationExpanded(item, rc, bIsMirrored, ImageWidth, ref destRect);
       }
     }
 
-    private void LocateImageDestinationExpnaded(GroupBarItem item, Rectangle rc,
+    private void LocateImageDestinationExpanded(GroupBarItem item, Rectangle rc,
       bool bIsMirrored, int ImageWidth, ref Rectangle destRect)
     {
       if (item.YChanged)
@@ -845,7 +845,7 @@ namespace Syncfusion.Windows.Forms.Tools
       {
 
         case TextAlignment.Left:
-          rc.X = rcbar.X + 4;
+          rc.X = rcbar.X + nTxtOffset;
 
           if (group.Icon != null)
             rc.X += iconSize + 4;
@@ -857,7 +857,7 @@ namespace Syncfusion.Windows.Forms.Tools
             rc.X += (iconSize + 4) / 2;
           break;
         case TextAlignment.Right:
-          rc.X = rcbar.X + (rcbar.Width - 4 - w);
+          rc.X = rcbar.X + (rcbar.Width - nTxtOffset - w);
           break;
       }
       rc.Width = w;
